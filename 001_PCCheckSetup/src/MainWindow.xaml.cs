@@ -603,8 +603,7 @@ namespace PC_Check_Setup {
                             return;
                         }
 
-                        // On a 64-bit system the x86 program folder is chosen, matching the folder
-                        // that is created just below.
+                        // On a 64-bit system the x86 program folder is chosen and created just below.
                         if (Directory.Exists("C:\\Program Files (x86)")) 
                         {
                             lStr_PCCheckDir = "C:\\Program Files (x86)\\PC-Check";
@@ -614,7 +613,7 @@ namespace PC_Check_Setup {
                         // afterwards and the ini write can then fail, which is caught below.
                         try
                         {
-                            Directory.CreateDirectory("C:\\Program Files (x86)\\PC-Check");
+                            Directory.CreateDirectory(lStr_PCCheckDir);
                         }
                         catch (System.Exception ex)
                         {
@@ -734,7 +733,7 @@ namespace PC_Check_Setup {
 
                         try
                         {
-                            Directory.CreateDirectory("C:\\Program Files (x86)\\PC-Check");
+                            Directory.CreateDirectory(lStr_PCCheckDir);
                         }
                         catch (System.Exception ex)
                         {
@@ -1217,6 +1216,36 @@ namespace PC_Check_Setup {
             if (ToTranslate == "Admin-Client")
             {
                 lStr_Buffer = "Admin Client";
+                return lStr_Buffer;
+            }
+            if (ToTranslate == "PC-Check installieren")
+            {
+                lStr_Buffer = "Install PC-Check";
+                return lStr_Buffer;
+            }
+            if (ToTranslate == "Installation wird durchgeführt")
+            {
+                lStr_Buffer = "Installing PC-Check";
+                return lStr_Buffer;
+            }
+            if (ToTranslate == "Freigaben werden erstellt...")
+            {
+                lStr_Buffer = "Creating shares...";
+                return lStr_Buffer;
+            }
+            if (ToTranslate == "Client-Software wird installiert...")
+            {
+                lStr_Buffer = "Installing client software...";
+                return lStr_Buffer;
+            }
+            if (ToTranslate == "PC-Check Admin und Designer werden installiert...")
+            {
+                lStr_Buffer = "Installing PC-Check Admin and Designer...";
+                return lStr_Buffer;
+            }
+            if (ToTranslate == "Installation wird abgeschlossen...")
+            {
+                lStr_Buffer = "Completing installation...";
                 return lStr_Buffer;
             }
             // An empty key maps to empty text.

@@ -455,6 +455,7 @@ namespace PC_Check_Setup
 
         private void ButtonZurueck_Click(object sender, RoutedEventArgs e)
         {
+            Close();
         }
 
         /// <summary>

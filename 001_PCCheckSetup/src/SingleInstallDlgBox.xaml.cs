@@ -62,6 +62,7 @@ namespace PC_Check_Setup
                 if (MessageBox.Show(myMainWindow.GetLanguageString("Es wurde eine bereits vorhandene PC-Check-Installation gefunden. Soll die Installation trotzdem durchgeführt werden?"), "PC-Check", MessageBoxButton.YesNo, MessageBoxImage.Asterisk, MessageBoxResult.Yes) == MessageBoxResult.Yes)
                 {
                     this.DialogResult = true;
+                    return;
                 }
                 else
                 {
