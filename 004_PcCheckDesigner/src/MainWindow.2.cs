@@ -355,6 +355,10 @@ namespace PcCheckDesigner
             }
             gl_ResultShare = resultshare;
 
+            if (mylanguage != "default")
+            {
+                gl_Language = mylanguage.Trim().ToLower();
+            }
             
         }
 
@@ -421,11 +425,11 @@ namespace PcCheckDesigner
             {
                 // The first replacement starts from MyLine; the following ones must start from
                 // myline so earlier replacements are kept.
-                myline = Regex.Replace(MyLine, @"%username%", AktuellerUser, RegexOptions.IgnoreCase);  
+                myline = Regex.Replace(MyLine, @"%username%", own_username, RegexOptions.IgnoreCase);  
             } 
             if (MyLine.ToLower().Contains("%computername%"))
             {
-                myline = Regex.Replace(myline, @"%computername%", AktuelleConfig, RegexOptions.IgnoreCase);
+                myline = Regex.Replace(myline, @"%computername%", own_hostname, RegexOptions.IgnoreCase);
             }
             if (MyLine.ToLower().Contains("%files%"))
             {

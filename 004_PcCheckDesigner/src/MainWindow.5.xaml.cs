@@ -21,39 +21,6 @@ namespace PcCheckDesigner
 {
     public partial class MainWindow : Window
     {
-        private int gl_TimerCounter100 = 0;
-        private int gl_CheckCount = 0;
-        public int gl_Count = 0;
-        private bool gl_FileIsBeeingDeleted = false;
-        private bool gl_ChangesHaveBeenMade = false;
-        private bool gl_ScopeChangeDetectedViaTextChange = false;
-        private bool gl_ScopeChangeDetectedViaKeyDown = false;
-        public bool gl_NoWriteAccess = false;
-        private bool gl_UseSecondScreen = false;
-        private bool gl_SavedManually = false;
-
-        private ObservableCollection<PcData> _PcCollection;
-
-        public List<Check> MyChecks = new List<Check>();
-        public string gl_ConfigShare;
-
-        public string gl_Mode;
-        public string gl_UserButton1Text;
-        public string gl_UserButton1Program;
-        public string gl_UserButton2Text;
-        public string gl_UserButton2Program;
-        public string gl_UserButton3Text;
-        public string gl_UserButton3Program;
-        public string gl_UserButton4Text;
-        public string gl_UserButton4Program;
-        public string gl_UserButton5Text;
-        public string gl_UserButton5Program;
-        public string gl_ExplainButtonsText;
-
-        public Check ClipboardCheck = new Check();
-
-        public string gl_LocalConfigShare;
-
         #region Neue Konfigurationsdatei
 
         private void NewConfigFile()

@@ -140,7 +140,7 @@ namespace PcCheckDesigner
             TextBlockNewCheckTop.Text = gls("Check hinzufügen");
             ImageRefresh.ToolTip = gls("Aktualisieren");
             MenuItemHelp.Header = gls("Hilfe");
-            MenuItemEnhancement.Header = gls("");
+            MenuItemEnhancement.Header = gls("Verbesserungsvorschlag...");
             MenuItemAbout.Header = gls("Über PC-Check-Designer...");
             ButtonCopy1.ToolTip = gls("Kopiert diesen Check in die Zwischenablage");
             ButtonCopy2.ToolTip = gls("Kopiert diesen Check in die Zwischenablage");

@@ -318,9 +318,11 @@ namespace PcCheckDesigner
             RectangleRefresh = new Rectangle();
             ListViewPC = new ListView();
             GridViewPC = new GridView();
-            // The GridView is created without columns, so the list shows no columns until they are
-            // added to GridViewPC.
+            // The GridView gets one placeholder column, which SpaltenErstellen removes before it
+            // adds the real ones.
+            GridViewPC.Columns.Add(new GridViewColumn());
             ListViewPC.View = GridViewPC;
+            ListViewPC.ItemsSource = PcCollection;
             // SelectionChanged also fires when the selection is changed from code, for example
             // when the list is cleared or refilled.
             ListViewPC.SelectionChanged += ListViewPC_SelectionChanged;
@@ -332,6 +334,8 @@ namespace PcCheckDesigner
             ImageRefresh.MouseLeave += ImageRefresh_MouseLeave;
 
             MediaElementProgressDetails = new MediaElement();
+            // Manual, so that MediaEnded may call Play again.
+            MediaElementProgressDetails.LoadedBehavior = MediaState.Manual;
             // MediaEnded is only raised if the media plays through to its end.
             MediaElementProgressDetails.MediaEnded += MediaElementProgressDetails_MediaEnded;
 
@@ -831,13 +835,14 @@ namespace PcCheckDesigner
             MenuItemEnhancement.Click += MenuItemEnhancement_Click;
             MenuItemAbout = new MenuItem();
             MenuItemAbout.Click += MenuItemAbout_Click;
-            // The help menu is kept only in this local variable and reaches the grid through the
-            // element list. A MenuItem can have only one logical parent, so these items cannot
-            // also be placed in another menu.
-            Menu menuHelp = new Menu();
+            // The help menu opens as the context menu of ImagePointsAuswahl (click or Alt+.).
+            // A MenuItem can have only one logical parent, so these items cannot also be placed
+            // in another menu.
+            ContextMenu menuHelp = new ContextMenu();
             menuHelp.Items.Add(MenuItemHelp);
             menuHelp.Items.Add(MenuItemEnhancement);
             menuHelp.Items.Add(MenuItemAbout);
+            ImagePointsAuswahl.ContextMenu = menuHelp;
 
             ButtonPaste = new Button();
             ButtonPaste.Click += ButtonPaste_Click;
@@ -976,7 +981,7 @@ namespace PcCheckDesigner
                 LabelOrder, TextBoxOrder, LabelScope, TextBoxScope, TextBlockNewCheckTop,
                 ImageAddCheckTop, ImageAddCheckEnteredTop, LabelNewLine, LabelMode, ComboBoxMode,
                 ImageInfo1, ImageInfo2, ImageInfo3, ComboBoxScope, TextBlockManual,
-                ImageDeleteFile, ImageRenameFile, ImagePointsAuswahl, menuHelp, ButtonPaste,
+                ImageDeleteFile, ImageRenameFile, ImagePointsAuswahl, ButtonPaste,
                 LabelNewFile, TextBoxPath, ImageSaveGreen, ImageSave, ImageNewConfig, ImageNewConfigEntered,
                 TextBlockManualMore, ImagePreMarkerLeft, ImagePreMarkerRight, CheckBoxSpeedtest,
                 ButtonCheckNetworkSpeedtest, TextBoxDescSpeedtest, RectangleLine, ButtonNewButton,

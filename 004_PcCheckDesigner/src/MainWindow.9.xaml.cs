@@ -93,10 +93,10 @@ namespace PcCheckDesigner
         public class SortAdorner : Adorner
         {
             private static readonly Geometry _AscGeometry =
-                Geometry.Parse("M 0,0 L 0,0 L 0,0 Z");
+                Geometry.Parse("M 0,5 L 5,0 L 10,5 Z");
 
             private static readonly Geometry _DescGeometry =
-                Geometry.Parse("M 0,0 L 0,0 L 0,0 Z");
+                Geometry.Parse("M 0,0 L 5,5 L 10,0 Z");
 
             public ListSortDirection Direction { get; private set; }
 

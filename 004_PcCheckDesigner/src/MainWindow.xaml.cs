@@ -197,6 +197,7 @@ namespace PcCheckDesigner
       public MainWindow()
       {
          InitializeComponent();
+         InitializeLayout();
 
          #region Splashscreen
          // The splash image is picked from gl_Language, which still holds its field default here
@@ -333,8 +334,8 @@ namespace PcCheckDesigner
          SpaltenErstellen();
          Einlesen();
 
-         // Must follow Einlesen and SpaltenErstellen, so that ListViewPC.ItemsSource is assigned
-         // when its default view is fetched.
+         // ListViewPC.ItemsSource is PcCollection, set in InitializeLayout; its default view is
+         // sorted by name.
          CollectionViewSource.GetDefaultView(ListViewPC.ItemsSource).SortDescriptions.Add(new SortDescription("Configname", ListSortDirection.Ascending));
 
       #region Timer
