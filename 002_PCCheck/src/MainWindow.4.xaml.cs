@@ -19,35 +19,23 @@ namespace PC_Check
 {
     public partial class MainWindow : Window
     {
-        public int gl_loglevel = 0; // loglevel: 0 = nur das Allerwichtigste, 1 = mehr, 2 = sehr viel
-        public bool gl_ForVideo;
-        
-        bool gl_NetworkSpeedtest;
-        public int gl_RunCheckNumber;
-
         bool gl_SpeedtestRequirementsChecked;
         bool gl_IsMemberOfGroup;
 
         bool gl_SupportFileAlreadyCopied;
 
-        int gl_CheckCount;
         int gl_SpeedtestPause;
 
         public int gl_Count;
 
-        public int gl_CountChecksOverall;
 
         int gl_TextBoxInfoVisible;
-        bool gl_NetworkSpeedtestRequiredFromAnyCheck;
         bool gl_UploadConfirmedForThisCheck;
         bool gl_RepeatChecksNow;
 
-        bool gl_continuous;
         bool gl_UpLoadSetByOptionsCfg;
 
-        public bool gl_Hidden;
 
-        bool gl_ShowLines;
         bool gl_Sound;
         bool gl_SoundOnSuccess;
         bool gl_TreatWarningLikeErrorSound;
@@ -57,50 +45,6 @@ namespace PC_Check
         OutputDlgBox dlgOutputDlgBox;
 
         bool gl_SpeedtestIsRepetition;
-        bool gl_ShowSpeedtestRepeatButton;
-
-        bool gl_CalledFromLauncher;
-        bool gl_AlsoRunSpeedtest;
-
-        bool gl_OldChecksWereDeleted;
-
-        #region global variables
-        public string own_username;
-        public string own_domain;
-
-        public List<Check> MyChecks = new List<Check>();
-        public string userconfigpath;
-        public string owndir;
-        string gl_ConfigShare;
-        string gl_LocalSupportFile;
-        string gl_SpeedtestRemotePath;
-        string gl_ResultShare;
-        string gl_SpeedtestShare;
-        bool gl_TimestampMechnismIsEnabled;
-        string gl_UploadSetting;
-        bool gl_ShowUploadOptions;
-
-        public List<string> gl_PreRunScripts = new List<string>();
-        public List<string> gl_PostRunScripts = new List<string>();
-        public List<string> gl_PostRunErrorScripts = new List<string>();
-        public List<bool> gl_ScriptsShowWindow = new List<bool>();
-
-        string gl_MsDefault;
-        
-        bool gl_UniversalChecksAreAllowed; // = true -> it's allowed to start universal checks
-        #endregion
-
-        #region variables for rescue
-        string gl_RescueCurrentSpeedtest_ExplainText;
-        string gl_RescueCurrentSpeedtest_ExplainHeadline;
-        string gl_RescueCurrentSpeedtest_ExplainLink1Program;
-        string gl_RescueCurrentSpeedtest_ExplainLink1Text;
-        string gl_RescueCurrentSpeedtest_ExplainLink2Program;
-        string gl_RescueCurrentSpeedtest_ExplainLink2Text;
-        string gl_RescueCurrentSpeedtest_ExplainLink3Program;
-        string gl_RescueCurrentSpeedtest_ExplainLink3Text;
-        #endregion
-
 
         #region CheckSpeedtestRequirements
         private void CheckSpeedtestRequirements()

@@ -33,68 +33,9 @@ namespace PC_Check
     /// </summary>
     public partial class MainWindow : Window
     {
-        public int gl_loglevel = 0;
-        // 0=default
-        // 1=some logs
-        bool gl_Architecture64bit = false;
-        bool gl_NetworkSpeedtest = true;
-        int gl_portcheck_number = 0;
         int gl_portcheck_number_ic = 0;
         int gl_CheckCount = 0;
         public int gl_CountChecksOverall = 0;
-        public bool gl_Hidden = false;
-        bool gl_CalledFromLauncher = false;
-
-        public string own_username = "";
-        public string own_hostname = "";
-
-        public List<Check> MyChecks;
-        public string userconfigpath = "";
-        public string owndir = "";
-
-        public int[] portcheck_timeout;
-        public int[] portcheck_port;
-        public string[] portcheck_host;
-        public bool[] portcheck_timer_running;
-        public string[] portcheck_returnvalue;
-
-        public int[] portcheck_timeout_ic;
-        public int[] portcheck_port_ic;
-        public int[] portcheck_port_wa;
-        public string[] portcheck_host_ic;
-        public string[] portcheck_host_wa;
-        public bool[] portcheck_timer_running_ic;
-        public string[] portcheck_returnvalue_ic;
-
-
-        public string own_gatewayoripaddress = "";
-        public string own_defaultgateway = "";
-
-        string gl_UserButton1Text = "";
-        string gl_UserButton1Program = "";
-        string gl_UserButton2Text = "";
-        string gl_UserButton2Program = "";
-        string gl_UserButton3Text = "";
-        string gl_UserButton3Program = "";
-        string gl_UserButton4Text = "";
-        string gl_UserButton4Program = "";
-        string gl_UserButton5Text = "";
-        string gl_UserButton5Program = "";
-        string gl_ExplainButtonsText = "";
-
-
-        public List<string> gl_CheckBelongsToConfigFile;
-        public List<string> gl_PreRunScripts;
-        public List<string> gl_PostRunScripts;
-        public List<string> gl_PostRunErrorScripts;
-        public List<bool> gl_ScriptsShowWindow;
-
-        private bool gl_UniversalChecksAreAllowed = true;
-
-        internal static bool[] portcheck_done_ic;
-        internal static System.Net.Sockets.TcpClient[] tcpclnt_ic;
-        internal static System.Net.Sockets.TcpClient[] tcpclnt;
-        internal static bool[] portcheck_done;
         
         /// <summary>
         /// Fills the %name% placeholders in a helper script line with user, computer, network,
