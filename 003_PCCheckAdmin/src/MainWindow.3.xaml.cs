@@ -13,7 +13,6 @@ using static System.Net.WebRequestMethods;
 using System.Runtime.InteropServices.ComTypes;
 using System.Windows.Controls.Primitives;
 using System.DirectoryServices.ActiveDirectory;
-using Hardcodet.Wpf.TaskbarNotification;
 using System.Windows.Markup;
 using System.Net.NetworkInformation;
 

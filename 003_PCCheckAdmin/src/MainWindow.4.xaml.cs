@@ -121,6 +121,11 @@ namespace PC_Check_Admin
             gl_ResultShare = tempstring2;
             if (tempstring6.ToLower().Trim() == "yes") { gl_UseSecondScreen = true; }
             gl_ConfigShare = tempstring3;
+
+            if (tempstring1 != "default")
+            {
+                gl_Language = tempstring1.Trim().ToLower();
+            }
         }
 
         private void CreateButtons()
@@ -465,6 +470,7 @@ namespace PC_Check_Admin
         public void ShowUserInfo(string MyUser)
         {
             // The lock state is read before RunNetUserCommand, independently of the net user data.
+            AktuellerUser = MyUser;
             Boolean AccountIsLocked = GetLockedOutStatus();
             string AccountStatus = "";
 
@@ -500,7 +506,6 @@ namespace PC_Check_Admin
 
 
             // Dialogbox erstellen
-            AktuellerUser = MyUser;
 
             // RunNetUserCommand fills the gl_Account* fields used below. If it reports failure,
             // the method returns before the dialog is ever shown.

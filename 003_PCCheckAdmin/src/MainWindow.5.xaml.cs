@@ -697,6 +697,12 @@ namespace PC_Check_Admin
 
         private void ShowFilter()
         {
+            // The ping icon's right margin grows by 102 to make room for the filter box, once per
+            // opening of the filter. HideFilter subtracts the same 102.
+            if (TextBoxFilter.Visibility != Visibility.Visible)
+            {
+                ImagePing.Margin = new Thickness(ImagePing.Margin.Left, ImagePing.Margin.Top, ImagePing.Margin.Right + 102, 0);
+            }
             ImageFilter.Visibility = Visibility.Hidden;
             ImageX.Visibility = Visibility.Visible;
             TextBoxFilter.Visibility = Visibility.Visible;
@@ -718,10 +724,6 @@ namespace PC_Check_Admin
                     HideResults();
                 }
             }
-            // The ping icon's right margin grows by 102 to make room for the filter box.
-            // HideFilter subtracts the same 102, so shows and hides must alternate to keep the
-            // icon in place.
-            ImagePing.Margin = new Thickness(ImagePing.Margin.Left, ImagePing.Margin.Top, ImagePing.Margin.Right + 102, 0);
         }
 
         private void HideFilter()
@@ -938,7 +940,7 @@ namespace PC_Check_Admin
                 }
                 else
                 {
-                    gl_AccountPasswordExpiredDate = "nie";
+                    gl_AccountPasswordExpiredDate = gls("nie");
                     gl_AccountPasswordExpiredState = false;
                     gl_AccountPasswordExpiredDateColor = "green";
                 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using GarnelorHelper;
 using System.Windows.Threading;
 using System.IO;
 using System.Diagnostics;
@@ -151,8 +150,7 @@ namespace PC_Check_Admin
             if (ToTranslate == "Es wird auf den lokalen Pfad für Ergebnisdateien zugegriffen.")
             { strOut = "Using local path for result files."; return strOut; }
 
-            // The key is already English and maps to itself, so both languages show the same text.
-            if (ToTranslate == "This button is only available to the user")
+            if (ToTranslate == "Dieser Button steht nur dem Benutzer zur Verfügung")
             { strOut = "This button is only available to the user"; return strOut; }
             if (ToTranslate == "Benutzername '") { strOut = "Username '"; return strOut; }
             if (ToTranslate == "' konnte nicht gefunden werden.") { strOut = "' could not be found."; return strOut; }

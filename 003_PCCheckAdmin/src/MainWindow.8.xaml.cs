@@ -19,8 +19,8 @@ namespace PC_Check_Admin
         internal Rectangle RectangleOldFile, RectangleLine2, RectangleWhiteBox, RectangleSeparator, RectangleWhiteBoxRight;
 
         /// <summary>
-        /// ListViewPC uses GridViewPC as its View, and no columns are added to it during
-        /// construction.
+        /// ListViewPC uses GridViewPC as its View; it gets one placeholder column during
+        /// construction, which SpaltenErstellen replaces by the real ones.
         /// </summary>
         internal ListView ListViewPC;
         internal GridView GridViewPC;
@@ -42,8 +42,8 @@ namespace PC_Check_Admin
         internal MediaElement MediaElementProgressDetails;
 
         /// <summary>
-        /// These items sit in a Menu that is added to MyGrid directly, not through Add, so the Menu
-        /// itself gets no Name.
+        /// These items belong to the context menu of ImagePointsAuswahl (opened by its click and
+        /// by Alt+.) and are never children of MyGrid.
         /// </summary>
         internal MenuItem MenuItemHelp, MenuItemEnhancement, MenuItemAbout;
         /// <summary>
@@ -134,6 +134,7 @@ namespace PC_Check_Admin
         public void InitializeComponent()
         {
             #region Grid
+            Title = "PC-Check Admin";
             MyGrid = new Grid { Name = "MyGrid" };
             Content = MyGrid;
 
@@ -163,6 +164,9 @@ namespace PC_Check_Admin
             ListViewPC = Add(new ListView(), "ListViewPC");
             GridViewPC = new GridView();
             ListViewPC.View = GridViewPC;
+            // Placeholder column; SpaltenErstellen removes it and adds the real ones.
+            GridViewPC.Columns.Add(new GridViewColumn());
+            ListViewPC.ItemsSource = PcCollection;
 
             ImagePC = Add(new Image(), "ImagePC");
             ImagePCAdmin = Add(new Image(), "ImagePCAdmin");
@@ -470,7 +474,7 @@ namespace PC_Check_Admin
             ImageInfoDefaultGateway = Add(new Image(), "ImageInfoDefaultGateway");
             ImageSpeedtestOK = Add(new Image(), "ImageSpeedtestOK");
             ButtonClipboard = Add(new Button(), "ButtonClipboard");
-            MediaElementProgressDetails = Add(new MediaElement(), "MediaElementProgressDetails");
+            MediaElementProgressDetails = Add(new MediaElement { LoadedBehavior = MediaState.Manual }, "MediaElementProgressDetails");
 
             Button1 = Add(new Button(), "Button1");
             Button2 = Add(new Button(), "Button2");
@@ -488,14 +492,14 @@ namespace PC_Check_Admin
             RectangleLine2 = Add(new Rectangle(), "RectangleLine2");
             ImagePointsAuswahl = Add(new Image(), "ImagePointsAuswahl");
 
-            var menuHelp = new Menu();
+            var menuHelp = new ContextMenu();
             MenuItemHelp = new MenuItem { Name = "MenuItemHelp" };
             MenuItemEnhancement = new MenuItem { Name = "MenuItemEnhancement" };
             MenuItemAbout = new MenuItem { Name = "MenuItemAbout" };
             menuHelp.Items.Add(MenuItemHelp);
             menuHelp.Items.Add(MenuItemEnhancement);
             menuHelp.Items.Add(MenuItemAbout);
-            MyGrid.Children.Add(menuHelp);
+            ImagePointsAuswahl.ContextMenu = menuHelp;
 
             TextBoxComputerUser = Add(new TextBox(), "TextBoxComputerUser");
             ImageBubbleAdmin1 = Add(new Image(), "ImageBubbleAdmin1");
@@ -533,9 +537,9 @@ namespace PC_Check_Admin
 
             ImageGridMenu = Add(new Image(), "ImageGridMenu");
             var menuRun = new ContextMenu();
-            MenuItemRunPcCheck = new MenuItem { Name = "MenuItemRunPcCheck" };
-            MenuItemRunAdmin = new MenuItem { Name = "MenuItemRunAdmin" };
-            MenuItemRunDesigner = new MenuItem { Name = "MenuItemRunDesigner" };
+            MenuItemRunPcCheck = new MenuItem { Name = "MenuItemRunPcCheck", Header = "PC-Check" };
+            MenuItemRunAdmin = new MenuItem { Name = "MenuItemRunAdmin", Header = "PC-Check Admin" };
+            MenuItemRunDesigner = new MenuItem { Name = "MenuItemRunDesigner", Header = "PC-Check Designer" };
             menuRun.Items.Add(MenuItemRunPcCheck);
             menuRun.Items.Add(MenuItemRunAdmin);
             menuRun.Items.Add(MenuItemRunDesigner);

@@ -60,10 +60,6 @@ namespace PC_Check_Admin
         public Thread ThreadCreateDomainUserList = null;
         private Boolean gl_RequestAlsoSpeedtest = false;
 
-        /// <summary>
-        /// Backing field for PcCollection; stays null until the getter first runs.
-        /// </summary>
-        private ObservableCollection<PcData> _PcCollection;
 		/// <summary>
 		/// Created lazily on first read, so it is never null for callers. Every later read returns
 		/// the same instance, which lets bindings keep one collection and see its change

@@ -210,7 +210,6 @@ namespace PC_Check_Admin
             TextBoxUser.Visibility = System.Windows.Visibility.Visible;
             TextBoxIpAddress.Visibility = System.Windows.Visibility.Visible;
             TextBoxMacAddress.Visibility = System.Windows.Visibility.Visible;
-            ImagePC.Visibility = System.Windows.Visibility.Visible;
 
             // Textboxen der Prüfungen anzeigen
             TextBoxDescCheck1.Visibility = System.Windows.Visibility.Visible;
@@ -334,10 +333,10 @@ namespace PC_Check_Admin
                 // The adorner must be removed from the old header before a new one is added,
                 // otherwise each click would leave another sort arrow on a header.
                 System.Windows.Documents.AdornerLayer.GetAdornerLayer(_CurSortCol).Remove(_CurAdorner);
-                // Clearing first keeps only one sort key active, so the list is always sorted by
-                // the last clicked column alone.
-                ListViewPC.Items.SortDescriptions.Clear();
             } // if (null != _CurSortCol)
+            // Clearing first keeps only one sort key active, so the list is always sorted by the
+            // last clicked column alone (the first click also drops the start-up sort by date).
+            ListViewPC.Items.SortDescriptions.Clear();
 
             // Every click starts from ascending; only a second click on the same column that is
             // already ascending turns it to descending.

@@ -23,15 +23,9 @@ namespace PC_Check_Admin
     {
 
         private ObservableCollection<PcData> _PcCollection = new ObservableCollection<PcData>();
-        class PcData
-        {
-            public string Hostname { get; set; }
-            public string Username { get; set; }
-            public string Date { get; set; }
-        }
 
         public string gl_version = "4.1.0.48";
-        private string gl_Language = "german";
+        public string gl_Language = "german";
 
         // Properties
         public string AktuellerPC               = "";
@@ -128,7 +122,7 @@ namespace PC_Check_Admin
             LabelMacAddressDesc.Content = gls("Mac-Adresse:");
             ButtonClipboard.Content = gls("In _Zwischenablage");
             MenuItemHelp.Header = gls("Hilfe");
-            MenuItemEnhancement.Header = gls("Erweitern");
+            MenuItemEnhancement.Header = gls("Verbesserungsvorschlag...");
             MenuItemAbout.Header = gls("Über PC-Check-Admin...");
 
             TextBlockBubbleAdmin1.Text = gls("1 weiterer Tipp");
@@ -638,7 +632,7 @@ namespace PC_Check_Admin
             string user = "";
             string ip = "";
             string mac = "";
-            string requester = "User";
+            string requester = "user";
             string button1 = "";
             string button2 = "";
             string button3 = "";
@@ -831,6 +825,111 @@ namespace PC_Check_Admin
             {
                 ImagePCAdmin.Visibility = Visibility.Visible;
             }
+        }
+
+        /// <summary>
+        /// Reads one "key:|:value" header line of a result file. If the key before the first ":|:"
+        /// matches MyKey case-insensitively, the text after it is taken; otherwise MyOldValue is
+        /// kept. A trailing ":|:" is cut off. Example: "user:|:meier" with "user" gives "meier".
+        /// </summary>
+        private string GetValue(string MyLine, string MyKey, string MyOldValue)
+        {
+            string myvalue = MyOldValue;
+            int pos1 = MyLine.IndexOf(":|:");
+            if (pos1 > 0)
+            {
+                if ((MyLine.Substring(0, pos1).Trim().ToLower()) == MyKey.ToLower())
+                {
+                    myvalue = MyLine.Substring(pos1 + 3);
+                }
+                int pos2 = myvalue.LastIndexOf(":|:");
+                if (pos2 > 0)
+                {
+                    myvalue = myvalue.Substring(0, pos2);
+                }
+            }
+            return myvalue;
+        }
+
+        /// <summary>
+        /// Shows one result line in check slot MySlot (1..24). The line has the form
+        /// type:|:result:|:status:|:title:|:explainHeadline:|:explainText:|:link1Text:|:link1Program:|:link2Text:|:link2Program:|:link3Text:|:link3Program
+        /// and status is ok, warn or error. The networkspeed line (result "<down>X<up>Y") goes
+        /// into the speed test boxes and MyChecks[0] instead of a slot.
+        /// </summary>
+        private void PutValuesInLine(string MyLine, int MySlot)
+        {
+            string[] MyFields = MyLine.Split(new string[] { ":|:" }, StringSplitOptions.None);
+            if (MyFields.Length < 4) { return; }
+            string Field(int i) { return i < MyFields.Length ? MyFields[i] : ""; }
+
+            string MyResult = MyFields[1];
+            if (MyFields[0] == "internetconnection")
+            {
+                // Only the text after the last '|' is shown, as in the clipboard text.
+                int mypos = MyResult.LastIndexOf("|");
+                if (mypos > -1) { MyResult = MyResult.Substring(mypos + 1); }
+            }
+            if (MyResult == "<timeout>") { MyResult = gls("nicht erreichbar"); }
+            if (MyResult == "0 ms") { MyResult = "<1 ms"; }
+
+            int MyIndex = MySlot;
+            if (MyFields[0] == "networkspeed") { MyIndex = 0; }
+            if (MyIndex < 0 || MyIndex > 24) { return; }
+
+            MyChecks[MyIndex].Type = MyFields[0];
+            MyChecks[MyIndex].LabelDescText = MyFields[3];
+            MyChecks[MyIndex].LabelResultText = MyResult;
+            MyChecks[MyIndex].ExplainHeadline = Field(4);
+            MyChecks[MyIndex].ExplainText = Field(5);
+            MyChecks[MyIndex].ExplainLink1Text = Field(6);
+            MyChecks[MyIndex].ExplainLink1Program = Field(7);
+            MyChecks[MyIndex].ExplainLink2Text = Field(8);
+            MyChecks[MyIndex].ExplainLink2Program = Field(9);
+            MyChecks[MyIndex].ExplainLink3Text = Field(10);
+            MyChecks[MyIndex].ExplainLink3Program = Field(11);
+
+            if (MyIndex == 0)
+            {
+                // "<down>50 Mbit<up>10 Mbit" gives "50 Mbit" and "10 Mbit".
+                string MyDown = MyResult;
+                string MyUp = "";
+                int posup = MyResult.IndexOf("<up>");
+                if (posup > -1)
+                {
+                    MyDown = MyResult.Substring(0, posup);
+                    MyUp = MyResult.Substring(posup + 4);
+                }
+                TextBoxSpeedtest.Text = MyFields[3];
+                TextBoxSpeedtestDownload.Text = MyDown.Replace("<down>", "").Trim();
+                TextBoxSpeedtestUpload.Text = MyUp.Trim();
+                if (MyFields[2] == "ok") { ImageSpeedtestOK.Visibility = Visibility.Visible; }
+                return;
+            }
+
+            TextBox[] MyDescBoxes = { TextBoxDescCheck1, TextBoxDescCheck2, TextBoxDescCheck3, TextBoxDescCheck4, TextBoxDescCheck5, TextBoxDescCheck6, TextBoxDescCheck7, TextBoxDescCheck8,
+                TextBoxDescCheck9, TextBoxDescCheck10, TextBoxDescCheck11, TextBoxDescCheck12, TextBoxDescCheck13, TextBoxDescCheck14, TextBoxDescCheck15, TextBoxDescCheck16,
+                TextBoxDescCheck17, TextBoxDescCheck18, TextBoxDescCheck19, TextBoxDescCheck20, TextBoxDescCheck21, TextBoxDescCheck22, TextBoxDescCheck23, TextBoxDescCheck24 };
+            TextBox[] MyResultBoxes = { TextBoxResultCheck1, TextBoxResultCheck2, TextBoxResultCheck3, TextBoxResultCheck4, TextBoxResultCheck5, TextBoxResultCheck6, TextBoxResultCheck7, TextBoxResultCheck8,
+                TextBoxResultCheck9, TextBoxResultCheck10, TextBoxResultCheck11, TextBoxResultCheck12, TextBoxResultCheck13, TextBoxResultCheck14, TextBoxResultCheck15, TextBoxResultCheck16,
+                TextBoxResultCheck17, TextBoxResultCheck18, TextBoxResultCheck19, TextBoxResultCheck20, TextBoxResultCheck21, TextBoxResultCheck22, TextBoxResultCheck23, TextBoxResultCheck24 };
+            Image[] MyNumbers = { ImageNumber1, ImageNumber2, ImageNumber3, ImageNumber4, ImageNumber5, ImageNumber6, ImageNumber7, ImageNumber8,
+                ImageNumber9, ImageNumber10, ImageNumber11, ImageNumber12, ImageNumber13, ImageNumber14, ImageNumber15, ImageNumber16,
+                ImageNumber17, ImageNumber18, ImageNumber19, ImageNumber20, ImageNumber21, ImageNumber22, ImageNumber23, ImageNumber24 };
+            Button[] MyButtons = { ButtonCheck1, ButtonCheck2, ButtonCheck3, ButtonCheck4, ButtonCheck5, ButtonCheck6, ButtonCheck7, ButtonCheck8,
+                ButtonCheck9, ButtonCheck10, ButtonCheck11, ButtonCheck12, ButtonCheck13, ButtonCheck14, ButtonCheck15, ButtonCheck16,
+                ButtonCheck17, ButtonCheck18, ButtonCheck19, ButtonCheck20, ButtonCheck21, ButtonCheck22, ButtonCheck23, ButtonCheck24 };
+
+            MyDescBoxes[MyIndex - 1].Text = MyFields[3];
+            MyResultBoxes[MyIndex - 1].Text = MyResult;
+            MyNumbers[MyIndex - 1].Visibility = Visibility.Visible;
+            MyButtons[MyIndex - 1].IsEnabled = true;
+
+            // ShowErrorImage swaps the number for its red version.
+            gl_RunCheckNumber = MyIndex;
+            if (MyFields[2] == "ok") { ShowOKImage(); }
+            if (MyFields[2] == "warn") { ShowWarningImage(); }
+            if (MyFields[2] == "error") { ShowErrorImage(); }
         }
 
     }
