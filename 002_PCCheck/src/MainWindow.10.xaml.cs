@@ -111,6 +111,7 @@ namespace PC_Check
             HideButtons();
             HideResults();
             ImageInfoDefaultGateway.Visibility = Visibility.Hidden;
+            ShowArrows();
             RunPreRunScripts();
         }
 
@@ -233,7 +234,8 @@ namespace PC_Check
 
         /// <summary>
         /// The end of a run: writes the result file, uploads it, shows the buttons of the idle
-        /// window, offers the speed test, runs the post-run scripts and arms the continuous cycle.
+        /// window, offers the speed test, runs the post-run scripts, arms the continuous cycle and,
+        /// after the first run following the setup, shows the welcome dialog.
         /// </summary>
         private void FinishCheckRun()
         {
@@ -262,6 +264,8 @@ namespace PC_Check
             if (gl_UploadThisRun) { UploadResultFile(); }
 
             CheckSpeedtestRequirements();
+            if (CheckForSpeedtestTimeElapsed()) { ShowImageSpeedtestRestart(); }
+            else { ShowImageSpeedtestRestartInactive(); }
 
             RunPostRunScripts();
             gl_PostRunScripts_Done = true;
@@ -270,6 +274,7 @@ namespace PC_Check
 
             if (gl_continuous) { gl_Count = Math.Max(gl_Pausex4, 4); }
             if (gl_loglevel > 0) { logg("Checks done, result file " + gl_LocalSupportFile); }
+            ShowFirstStartDlgBox();
         }
         #endregion
 

@@ -251,6 +251,10 @@ namespace PC_Check
             catch (Exception) { }
 
 
+            // "language=german" keeps the German texts; any other language takes the English
+            // branch of gls. Without the key the built-in default stays.
+            if (MyLanguage.Trim() != "" && MyLanguage.Trim().ToLower() != "default") { gl_Language = MyLanguage.Trim().ToLower(); }
+
             gl_ResultShare = MyResultsShare;
             gl_SpeedtestShare = MySpeedtestShare;
             // The default pause is 60. It is replaced only if "speedtestpause" parses as an
@@ -335,9 +339,9 @@ namespace PC_Check
 
             // Only yes/no/ask are accepted. An empty or unknown value leaves the current setting
             // unchanged, so the shared ini default stays in effect.
-            if (MyUploadOption.ToLower().Trim() == "yes") { gl_UploadSetting = "yes"; }
-            if (MyUploadOption.ToLower().Trim() == "no") { gl_UploadSetting = "no"; }
-            if (MyUploadOption.ToLower().Trim() == "ask") { gl_UploadSetting = "ask"; }
+            if (MyUploadOption.ToLower().Trim() == "yes") { gl_UploadSetting = "yes"; gl_UpLoadSetByOptionsCfg = true; }
+            if (MyUploadOption.ToLower().Trim() == "no") { gl_UploadSetting = "no"; gl_UpLoadSetByOptionsCfg = true; }
+            if (MyUploadOption.ToLower().Trim() == "ask") { gl_UploadSetting = "ask"; gl_UpLoadSetByOptionsCfg = true; }
             if (MySound.ToLower().Trim() == "yes") { gl_Sound = true; }
             if (MySound.ToLower().Trim() == "no") { gl_Sound = false; }
             if (MySoundOnSuccess.ToLower().Trim() == "yes") { gl_SoundOnSuccess = true; }

@@ -160,12 +160,12 @@ namespace PC_Check
         }
         
         /// <summary>
-        /// Resets the flag for entries 1 to 16 only. Index 0 and any entries above 16 keep their
-        /// current value.
+        /// Resets the flag for the 24 check entries 1 to 24. Index 0, the speed test, keeps its
+        /// value.
         /// </summary>
         private void DeleteAlwaysShowExplainButton()
         {
-            for (int i = 1; i < 17; i++)
+            for (int i = 1; i < 25; i++)
             {
                 MyChecks[i].AlwaysShowExplainButton = false;
             }
@@ -512,12 +512,13 @@ namespace PC_Check
         }
         
         /// <summary>
-        /// The launcher is started only if the all-users startup shortcut exists. The flag is set
-        /// to false either way, so closing the window will later kill the launcher.
+        /// When no launcher runs yet, it is started only if the all-users startup shortcut exists,
+        /// and the flag is set to false either way, so closing the window will later kill the
+        /// launcher. A launcher that already runs leaves the flag at true and keeps running.
         /// </summary>
         private void StartLauncherFirstStart()
         {
-            if (Process.GetProcessesByName("PC-Check-Launcher.exe").Length <= 1)
+            if (Process.GetProcessesByName("PC-Check-Launcher").Length < 1)
             {
                 if (File.Exists(@"C:\ProgramData\Microsoft\Windows\Start Menu\Programs\StartUp\PC-Check-Launcher.lnk"))
                 {

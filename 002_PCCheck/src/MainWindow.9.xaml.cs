@@ -20,7 +20,7 @@ namespace PC_Check
     public partial class MainWindow : Window
     {
         int gl_HistoryFilenamesCount = 0;
-        bool gl_LauncherWasAlreadyStarted = false;
+        bool gl_LauncherWasAlreadyStarted = true;
         bool gl_PostRunScripts_Done = false;
         bool gl_PostRunErrorScripts_Done = false;
         bool gl_RescueSpeedtestDestinationReachableVisibility = false;
@@ -546,9 +546,9 @@ namespace PC_Check
         }
 
         /// <summary>
-        /// Shows the titles of all checks; "single" shows them at once, any other mode lets
-        /// ShowDescriptionTimer_Tick show them one by one. With gl_ShowLines the separators
-        /// between checks of different config files are shown.
+        /// Shows the titles of all checks; "single" lets ShowDescriptionTimer_Tick show them one
+        /// by one (the delay timer of the constructor), any other mode shows them at once. With
+        /// gl_ShowLines the separators between checks of different config files are shown.
         /// </summary>
         private void DisplayDescriptions(string MyMode)
         {
@@ -559,11 +559,11 @@ namespace PC_Check
 
             if (MyMode == "single")
             {
-                for (int i = 1; i <= gl_CheckCount; i++) { DisplayDescription(i); }
+                gl_ShowDescriptionCounter = 1;
             }
             else
             {
-                gl_ShowDescriptionCounter = 1;
+                for (int i = 1; i <= gl_CheckCount; i++) { DisplayDescription(i); }
             }
 
             if (gl_ShowLines)

@@ -157,9 +157,9 @@ namespace PC_Check
 
         #region continuous mode: MenuItemPermanent, Ctrl-T
         /// <summary>
-        /// Switches to continuous mode as the -t switch does. When no run is going on, a run is
-        /// started at once; a run that is going on continues in continuous mode. ButtonCancel ends
-        /// the mode again.
+        /// Switches to continuous mode as the -t switch does. When the engine is idle, its
+        /// continuous cycle starts the next run at the next tick; a run that is going on arms the
+        /// cycle when it ends. ButtonCancel ends the mode again.
         /// </summary>
         private void MenuItemPermanent_Click(object sender, RoutedEventArgs e)
         {
@@ -172,9 +172,9 @@ namespace PC_Check
             ShowContinuousAndSoundButton();
             ButtonCancel.Visibility = Visibility.Visible;
 
-            if (gl_ChecksAreCurrentlyRunning == false && gl_SpeedtestIsCurrentlyRunning == false)
+            if (gl_RunCheckNumber < 1 && !gl_RepeatChecksNow && !gl_RepeatChecksPart3Now)
             {
-                RepeatChecks_Part1();
+                gl_Count = 1;
             }
         }
 
@@ -260,6 +260,7 @@ namespace PC_Check
             {
                 gl_ShowLines = (MyDlg.CheckBoxLines.IsChecked == true);
                 WriteOptionsIni(new string[] { "showlines" }, new string[] { YesNo(gl_ShowLines) });
+                if (!gl_ShowLines) { HideTrenner(); }
             }
         }
         #endregion

@@ -516,10 +516,9 @@ namespace PC_Check
 
 
                 TimeSpan difference = DateTime.Now - startTcp;
-                // Milliseconds is only the milliseconds part of the span, from 0 to 999. A connect
-                // of 1.2 s reports 200. Zero becomes 1, so a value of 0 never looks like "no
-                // result".
-                double aPortcheckValue = difference.Milliseconds;
+                // The whole span in full milliseconds; a connect of 1.2 s reports 1200. Zero
+                // becomes 1, so a value of 0 never looks like "no result".
+                double aPortcheckValue = Math.Floor(difference.TotalMilliseconds);
 
                 if (aPortcheckValue == 0)
                 {
@@ -583,7 +582,7 @@ namespace PC_Check
 
 
                 TimeSpan difference = DateTime.Now - startTcp;
-                double aPortcheckValue = difference.Milliseconds;
+                double aPortcheckValue = Math.Floor(difference.TotalMilliseconds);
 
                 if (aPortcheckValue == 0)
                 {
@@ -652,7 +651,7 @@ namespace PC_Check
 
 
                 TimeSpan difference = DateTime.Now - startTcp;
-                double aPortcheckValue = difference.Milliseconds;
+                double aPortcheckValue = Math.Floor(difference.TotalMilliseconds);
 
                 if (aPortcheckValue == 0)
                 {
@@ -725,7 +724,7 @@ namespace PC_Check
 
 
                 TimeSpan difference = DateTime.Now - startTcp;
-                double aPortcheckValue = difference.Milliseconds;
+                double aPortcheckValue = Math.Floor(difference.TotalMilliseconds);
 
                 if (aPortcheckValue == 0)
                 {
@@ -798,7 +797,7 @@ namespace PC_Check
 
 
                 TimeSpan difference = DateTime.Now - startTcp;
-                double aPortcheckValue = difference.Milliseconds;
+                double aPortcheckValue = Math.Floor(difference.TotalMilliseconds);
 
                 if (aPortcheckValue == 0)
                 {

@@ -808,6 +808,14 @@ namespace PC_Check
 
             cmndSettingsAltPeriod.InputGestures.Add(new KeyGesture(System.Windows.Input.Key.OemPeriod, ModifierKeys.Alt ));
             CommandBindings.Add(new CommandBinding(cmndSettingsAltPeriod, Shortcut_ClickAltPeriod));
+            cmndRepeatF5.InputGestures.Add(new KeyGesture(System.Windows.Input.Key.F5));
+            CommandBindings.Add(new CommandBinding(cmndRepeatF5, Shortcut_ClickF5));
+            cmndContinuousCtrlT.InputGestures.Add(new KeyGesture(System.Windows.Input.Key.T, ModifierKeys.Control));
+            CommandBindings.Add(new CommandBinding(cmndContinuousCtrlT, Shortcut_ClickCtrlT));
+            cmndSoundCtrlS.InputGestures.Add(new KeyGesture(System.Windows.Input.Key.S, ModifierKeys.Control));
+            CommandBindings.Add(new CommandBinding(cmndSoundCtrlS, Shortcut_ClickCtrlS));
+
+            LauncherStarten();
 
             // The splash screen is closed at once, without a fade, before the checks start.
             MySplashScreen.Close(new TimeSpan(0));
@@ -871,6 +879,17 @@ namespace PC_Check
         {
             // Called every 500 ms. The order of the blocks matters: later blocks hide the buttons
             // that earlier ones showed, so hiding wins over showing.
+
+            // The "copied to the clipboard" info counts down from 10 ticks, i.e. 5 seconds.
+            if (gl_TextBoxInfoVisible > 0)
+            {
+                gl_TextBoxInfoVisible -= 1;
+                if (gl_TextBoxInfoVisible == 0)
+                {
+                    TextBoxInfo.Visibility = Visibility.Hidden;
+                }
+            }
+
             if (ButtonSpeedtest.Visibility == Visibility.Visible)
             {
                 ButtonSpeedtestWhat.Visibility = Visibility.Hidden;
