@@ -207,17 +207,21 @@ namespace PC_Check
             using (Process MyProcess = new Process())
             {
                 MyProcess.StartInfo = MyStartInfo;
-                DataReceivedEventHandler MyReceiver = (s, e) => { if (e.Data != null) { lock (MyOutput) { MyOutput.AppendLine(e.Data); } } };
-                MyProcess.OutputDataReceived += MyReceiver;
-                MyProcess.ErrorDataReceived += MyReceiver;
+                // Data null marks the end of a stream
+                ManualResetEvent MyOutputEnd = new ManualResetEvent(false);
+                ManualResetEvent MyErrorEnd = new ManualResetEvent(false);
+                MyProcess.OutputDataReceived += (s, e) => { if (e.Data == null) { MyOutputEnd.Set(); } else { lock (MyOutput) { MyOutput.AppendLine(e.Data); } } };
+                MyProcess.ErrorDataReceived += (s, e) => { if (e.Data == null) { MyErrorEnd.Set(); } else { lock (MyOutput) { MyOutput.AppendLine(e.Data); } } };
                 MyProcess.Start();
                 MyProcess.BeginOutputReadLine();
                 MyProcess.BeginErrorReadLine();
                 if (MyProcess.WaitForExit(MyTimeoutMs))
                 {
-                    // the parameterless wait lets the asynchronous readers finish
-                    MyProcess.WaitForExit();
                     MyExitCode = MyProcess.ExitCode;
+                    // A program started by the command ("start ...") may keep the streams open;
+                    // its output is not waited for longer than 5 seconds.
+                    MyOutputEnd.WaitOne(5000);
+                    MyErrorEnd.WaitOne(5000);
                 }
                 else
                 {
@@ -749,14 +753,18 @@ namespace PC_Check
             {
                 string MyLow = MyDevice.ToLower();
                 List<string[]> MyMatches = MyEntries.Where(e => e[0].ToLower().Contains(MyLow) || e[1].ToLower().Contains(MyLow)).ToList();
-                string MyState = gls(": --> vorhanden<br>");
-                if (MyMatches.Count == 0) { MyState = gls(": nicht gefunden"); }
+                string MyProblem = "";
+                if (MyMatches.Count == 0) { MyProblem = gls(": nicht gefunden"); }
                 else if (!MyMatches.Any(e => e[2] == "0"))
                 {
-                    MyState = MyMatches.Any(e => e[2] == "22") ? gls(": deaktiviert") : gls(": Installationsproblem");
+                    MyProblem = MyMatches.Any(e => e[2] == "22") ? gls(": deaktiviert") : gls(": Installationsproblem");
                 }
-                if (MyState != gls(": --> vorhanden<br>")) { MyProblems.Add(MyDevice + MyState); MyState = MyState + "<br>"; }
-                MyDetails.Append(MyDevice + MyState);
+                if (MyProblem == "") { MyDetails.Append(MyDevice + gls(": --> vorhanden<br>")); }
+                else
+                {
+                    MyProblems.Add(MyDevice + MyProblem);
+                    MyDetails.Append(MyDevice + MyProblem + "<br>");
+                }
             }
             resvardetails[n] = MyDetails.ToString();
             c.LabelResultText = MyProblems.Count == 0 ? gls("gefunden") : string.Join(", ", MyProblems);
