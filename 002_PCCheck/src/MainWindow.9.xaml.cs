@@ -504,7 +504,9 @@ namespace PC_Check
         #region variables in texts
         /// <summary>
         /// Fills the %name% placeholders of a check text with the values of check MyNumber and of
-        /// this computer. Null gives "". The values are inserted literally.
+        /// this computer. Null gives "". The values are inserted literally. %result% is the list
+        /// of single results where a check keeps one (drives, windows, updates, ...), as the
+        /// Designer's explanation texts show it, else the row's result.
         /// </summary>
         public string ReplaceVariables(string MyLine, int MyNumber)
         {
@@ -514,7 +516,7 @@ namespace PC_Check
             Dictionary<string, string> MyValues = new Dictionary<string, string>
             {
                 { "%username%", own_username }, { "%computername%", own_hostname }, { "%gateway%", own_gatewayoripaddress },
-                { "%result%", c.LabelResultText }, { "%resultdetails%", resvardetails[MyNumber] },
+                { "%result%", string.IsNullOrEmpty(resvardetails[MyNumber]) ? c.LabelResultText : resvardetails[MyNumber] }, { "%resultdetails%", resvardetails[MyNumber] },
                 { "%warningvalue%", c.WarningValue.ToString() }, { "%errorvalue%", c.ErrorValue.ToString() },
                 { "%host%", c.Host }, { "%tcpport%", c.TcpPort }, { "%service%", c.Service }, { "%process%", c.Process },
                 { "%adgroup%", c.AdGroup }, { "%registrykey%", c.RegistryKey }, { "%registryentry%", c.RegistryAttribute },
