@@ -86,12 +86,9 @@ namespace PC_Check_Setup {
                 owndir = lStr_dll.Substring(0,lInt_pos);
             }
 
-            // Checking the single radio button fires RadioButtonSingle_Checked, which then
-            // overrides the rectangle visibilities set on the next lines.
+            // Checking the single radio button fires RadioButtonSingle_Checked, which sets the
+            // rectangle visibilities of the single-seat mode.
             RadioButtonSingle.IsChecked = true;
-            Rectangle1.Visibility       = Visibility.Hidden;
-            Rectangle1b.Visibility      = Visibility.Hidden;
-            Rectangle2.Visibility       = Visibility.Visible;
 
             // The 1-second timer has an empty handler, so it currently does nothing.
             DispatcherTimer dispatcherTimer = new DispatcherTimer();
