@@ -209,7 +209,7 @@ namespace PC_Check
             if (c.AlwaysShowExplainButton || MyState != "ok") { ShowSingleButton(MyNumber); }
 
             string MyResult = c.LabelResultText.Replace(Environment.NewLine, " ").Replace("\n", " ");
-            gl_ResultLines.Add(c.Type + ":|:" + MyResult + ":|:" + MyState + GetAppendix(MyNumber));
+            gl_ResultLines.Add(c.Type + ":|:" + MyResult + ":|:" + MyState + ReplaceVariables(GetAppendix(MyNumber), MyNumber).Replace(Environment.NewLine, "[newline]"));
             if (gl_loglevel > 0) { logg("Check " + MyNumber + " " + c.Type + ": " + MyResult + " (" + MyState + ")"); }
         }
 
@@ -416,7 +416,7 @@ namespace PC_Check
                 sw.WriteLine("osversion:|:" + TextBoxOsVersion.Text);
                 sw.WriteLine("ipaddress:|:" + own_ipaddress);
                 sw.WriteLine("macaddress:|:" + own_macaddress);
-                sw.WriteLine("requester:|:" + (gl_CalledFromLauncher ? "PC-Check-Launcher" : own_username));
+                sw.WriteLine("requester:|:" + (gl_CalledFromLauncher ? "admin" : "user"));
                 sw.WriteLine("button1:|:" + gl_UserButton1Text);
                 sw.WriteLine("button2:|:" + gl_UserButton2Text);
                 sw.WriteLine("button3:|:" + gl_UserButton3Text);
@@ -433,13 +433,14 @@ namespace PC_Check
         }
 
         /// <summary>
-        /// -nu never uploads, -u always; otherwise the upload setting: yes, no, or ask through
-        /// SendConfirmDlgBox (a hidden run does not ask and uploads).
+        /// -nu never uploads, -u always; a continuous run only with -u; otherwise the upload
+        /// setting: yes, no, or ask through SendConfirmDlgBox (a hidden run does not ask and uploads).
         /// </summary>
         private bool GetUploadDecision()
         {
             if (gl_ForceNoUploadByCommandline) { return false; }
             if (gl_ForceUploadByCommandline) { return true; }
+            if (gl_continuous) { return false; }
             if (gl_UploadSetting == "no") { return false; }
             if (gl_UploadSetting == "ask" && !gl_Hidden)
             {
@@ -674,7 +675,7 @@ namespace PC_Check
                 TextBoxSpeedtestUploadResult.Text = MyUp.ToString() + gl_MbitText;
                 MyChecks[0].LabelResultText = "<down>" + MyDown.ToString() + gl_MbitText + "<up>" + MyUp.ToString() + gl_MbitText;
                 MyChecks[0].ResultDouble = MyDown;
-                AddSpeedtestToResultFile("networkspeed:|:" + MyChecks[0].LabelResultText + ":|:ok" + GetAppendix(0));
+                AddSpeedtestToResultFile("networkspeed:|:" + MyChecks[0].LabelResultText + ":|:ok" + ReplaceVariables(GetAppendix(0), 0).Replace(Environment.NewLine, "[newline]"));
                 if (!gl_SupportFileAlreadyCopied && gl_UploadThisRun)
                 {
                     UploadResultFile();
@@ -688,6 +689,7 @@ namespace PC_Check
                 }
             }
             ShowImageSpeedtestRestartInactive();
+            ImageRestartSpeedtest.Margin = new Thickness(ButtonSpeedtestWhat.Margin.Left - 57, ButtonSpeedtestWhat.Margin.Top - 2, 0, 0);
         }
 
         private void AddSpeedtestToResultFile(string MyLine)

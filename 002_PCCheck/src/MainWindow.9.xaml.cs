@@ -523,7 +523,8 @@ namespace PC_Check
                 { "%registryexpectedvalue%", c.RegistryExpected }, { "%filename%", c.Filename }, { "%filecontent%", c.FileContent },
                 { "%foldername%", c.Foldername }, { "%eventlog%", c.EventlogType }, { "%eventseverity%", c.EventlogSeverity },
                 { "%eventids%", c.EventlogIds }, { "%eventtimerange%", c.EventlogTimerange }, { "%command%", c.Command },
-                { "%expectedtext%", c.ExpectedText }, { "%website%", c.Url1 }, { "%drive%", c.Drives }, { "%drives%", c.Drives },
+                { "%expectedtext%", c.ExpectedText }, { "%website%", c.Url1 }, { "%url1%", c.Url1 }, { "%url2%", c.Url2 }, { "%url3%", c.Url3 },
+                { "%drive%", c.Drives }, { "%drives%", c.Drives },
                 { "%device%", c.Devices }, { "%windowtitle%", c.WindowTitle }, { "%wlan%", c.Wlans }, { "%certificate%", c.Certificates },
                 { "%output%", MyNumber < gl_UniversalCheck_Output.Length ? gl_UniversalCheck_Output[MyNumber] : "" },
                 { "%outputcomplete%", MyNumber < gl_UniversalCheck_OutputComplete.Length ? gl_UniversalCheck_OutputComplete[MyNumber] : "" },
@@ -719,6 +720,7 @@ namespace PC_Check
             TextBoxDescSpeedtest.Text = ReplaceVariables(MyChecks[0].LabelDescText, 0);
             ButtonSpeedtest.Content = gls("_Starten");
             ButtonSpeedtest.Visibility = Visibility.Visible;
+            ButtonSpeedtestWhat.Content = gls("Was bedeutet das?");
             TextBoxSpeedtestDownload.Visibility = Visibility.Hidden;
             TextBoxSpeedtestUpload.Visibility = Visibility.Hidden;
             TextBoxSpeedtestDownloadResult.Visibility = Visibility.Hidden;

@@ -209,14 +209,15 @@ namespace PC_Check
                     if (IsCheckLineBegin(line))
                     {
                         // When universal checks are disabled, a [check:universal] section takes no
-                        // slot. addTocount keeps its old value, so the lines that follow are
-                        // merged into the previous check.
+                        // slot, and its lines are skipped until the next section.
                         if (gl_UniversalChecksAreAllowed == false && line.ToLower().Trim() == "[check:universal]")
                         {
                             if (gl_loglevel > 0)
                             {
                                 logg("Universal checks not allowed by .ini");
                             }
+                            addTocount = false;
+                            readnetworkspeedtest = false;
                         }
                         else
                         {

@@ -220,6 +220,10 @@ namespace PC_Check
 
             SplashScreen MySplashScreen;
 
+            // PC-Check.ini is read here once already, so that its language chooses the splash.
+            owndir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+            ReadIni("PC-Check.ini");
+
             if (gl_Language == "german")
             {
                 MySplashScreen = new SplashScreen("SplashScreen.png");
@@ -914,7 +918,7 @@ namespace PC_Check
             // it again while progress, a check run or preparation is visible.
             if (gl_HistoryFilesPointer == 0 && gl_ShowSpeedtestRepeatButton == true)
             {
-                if (gl_ChecksAreCurrentlyRunning == false && CheckForSpeedtestTimeElapsed() == true && ButtonSpeedtest.Visibility == Visibility.Hidden && gl_continuous == false && gl_OldChecksWereDeleted == false)
+                if (gl_ChecksAreCurrentlyRunning == false && CheckForSpeedtestTimeElapsed() == true && ButtonSpeedtest.Visibility == Visibility.Hidden && gl_continuous == false && gl_OldChecksWereDeleted == false && TextBoxDescSpeedtest.Visibility == Visibility.Visible)
                 {
                     ImageRestartSpeedtest.Visibility = Visibility.Visible;
                 }
