@@ -77,8 +77,8 @@ namespace PC_Check_Admin
         }
 
         /// <summary>
-        /// The hidden checkbox carries the licence request back to the caller, which reads it after
-        /// ShowDialog returns true.
+        /// The licence link is collapsed in the XAML, as PC-Check Admin has no licence dialog, so
+        /// this handler does not run.
         /// </summary>
         private void TextBlockLicense_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {

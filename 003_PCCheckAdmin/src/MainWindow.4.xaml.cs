@@ -122,7 +122,8 @@ namespace PC_Check_Admin
             if (tempstring6.ToLower().Trim() == "yes") { gl_UseSecondScreen = true; }
             gl_ConfigShare = tempstring3;
 
-            if (tempstring1 != "default")
+            // An empty "language=" keeps German, as in PC-Check.
+            if (tempstring1 != "default" && tempstring1.Trim() != "")
             {
                 gl_Language = tempstring1.Trim().ToLower();
             }

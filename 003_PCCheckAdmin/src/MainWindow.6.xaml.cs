@@ -217,6 +217,7 @@ namespace PC_Check_Admin
             if (ToTranslate == "Mehr... (Alt-.)") { strOut = "More... (Alt-.)"; return strOut; }
             if (ToTranslate == "Kein Zugriff auf Ergebnisdateien. Es wird auf Verbindung gewartet...") { strOut = "No access to result files. Waiting for connection..."; return strOut; }
             if (ToTranslate == "PC-Check starten") { strOut = "Run PC-Check"; return strOut; }
+            if (ToTranslate == "PC-Check Admin starten") { strOut = "Run PC-Check Admin"; return strOut; }
             if (ToTranslate == "PC-Check Designer starten") { strOut = "Run PC-Check Designer"; return strOut; }
             if (ToTranslate == "Warnung") { strOut = "Warning"; return strOut; }
             if (ToTranslate == "Kritisch") { strOut = "Critical"; return strOut; }

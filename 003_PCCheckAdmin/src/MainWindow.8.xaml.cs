@@ -1,5 +1,8 @@
+using System;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
 using System.Windows.Shapes;
 
 namespace PC_Check_Admin
@@ -151,6 +154,12 @@ namespace PC_Check_Admin
             MyGrid.ColumnDefinitions.Add(ColumnDefinitionLinks);
             MyGrid.ColumnDefinitions.Add(ColumnDefinitionMitte);
             MyGrid.ColumnDefinitions.Add(ColumnDefinitionMitteRechts);
+
+            // Kopfband, Fußzeile, PC-Liste und Admin-Buttons haben feste Größen; die Ergebnisse nehmen den Rest.
+            RowOben.Height = new GridLength(34);
+            RowUnten.Height = new GridLength(28);
+            ColumnDefinitionLinks.Width = new GridLength(340);
+            ColumnDefinitionMitteRechts.Width = new GridLength(230);
             #endregion
 
             #region Kopfbereich + PC-Liste
@@ -537,15 +546,187 @@ namespace PC_Check_Admin
 
             ImageGridMenu = Add(new Image(), "ImageGridMenu");
             var menuRun = new ContextMenu();
-            MenuItemRunPcCheck = new MenuItem { Name = "MenuItemRunPcCheck", Header = "PC-Check" };
-            MenuItemRunAdmin = new MenuItem { Name = "MenuItemRunAdmin", Header = "PC-Check Admin" };
-            MenuItemRunDesigner = new MenuItem { Name = "MenuItemRunDesigner", Header = "PC-Check Designer" };
+            MenuItemRunPcCheck = new MenuItem { Name = "MenuItemRunPcCheck" };
+            MenuItemRunAdmin = new MenuItem { Name = "MenuItemRunAdmin" };
+            MenuItemRunDesigner = new MenuItem { Name = "MenuItemRunDesigner" };
             menuRun.Items.Add(MenuItemRunPcCheck);
             menuRun.Items.Add(MenuItemRunAdmin);
             menuRun.Items.Add(MenuItemRunDesigner);
             ImageGridMenu.ContextMenu = menuRun;
 
             ImageUserIcon = Add(new Image(), "ImageUserIcon");
+            #endregion
+
+            #region Positionen
+            // Kopfband: TextBoxTop füllt RowOben; nur was danach hinzugefügt wird, liegt darauf.
+            TextBoxTop.HorizontalAlignment = HorizontalAlignment.Stretch;
+            TextBoxTop.VerticalAlignment = VerticalAlignment.Stretch;
+            Grid.SetColumnSpan(TextBoxTop, 3);
+            Platziere(ImageGridMenu, 0, 0, 8, 7, 20, 20);
+            Platziere(ImageUserIcon, 0, 2, 8, 7, 20, 20);
+            Platziere(TextBoxLoggedOnUser, 0, 2, 32, 8, 190, 0);
+
+            // PC-Liste mit Werkzeugleiste; ShowFilter/HideFilter schieben ImagePing um 102 nach links und zurück.
+            Platziere(RectangleRefresh, 1, 0, 6, 2, 24, 24);
+            Platziere(ImageRefresh, 1, 0, 8, 4, 20, 20);
+            Platziere(LabelCheckCount, 1, 0, 34, 0, 140, 0);
+            Platziere(ImagePing, 1, 0, 0, 4, 20, 20);
+            Platziere(ImageFilter, 1, 0, 0, 4, 20, 20);
+            Platziere(ImageX, 1, 0, 0, 4, 20, 20);
+            Platziere(TextBoxFilter, 1, 0, 0, 4, 100, 0);
+            ImagePing.HorizontalAlignment = HorizontalAlignment.Right;
+            ImageFilter.HorizontalAlignment = HorizontalAlignment.Right;
+            ImageX.HorizontalAlignment = HorizontalAlignment.Right;
+            TextBoxFilter.HorizontalAlignment = HorizontalAlignment.Right;
+            ImagePing.Margin = new Thickness(0, 4, 30, 0);
+            ImageFilter.Margin = new Thickness(0, 4, 5, 0);
+            ImageX.Margin = new Thickness(0, 4, 5, 0);
+            TextBoxFilter.Margin = new Thickness(0, 4, 27, 0);
+            ListViewPC.HorizontalAlignment = HorizontalAlignment.Stretch;
+            ListViewPC.VerticalAlignment = VerticalAlignment.Stretch;
+            Grid.SetRow(ListViewPC, 1);
+            ListViewPC.Margin = new Thickness(6, 28, 4, 6);
+
+            // Kopf der Ergebnisse
+            Platziere(ImagePC, 1, 1, 8, 4, 20, 20);
+            Platziere(ImagePCAdmin, 1, 1, 8, 4, 20, 20);
+            Platziere(TextBoxComputer, 1, 1, 32, 4, 300, 0);
+            Platziere(RectangleOldFile, 1, 1, 396, 2, 312, 22);
+            Platziere(TextBoxDate, 1, 1, 400, 4, 304, 0);
+            Platziere(LabelOsDesc, 1, 1, 4, 26, 112, 0);
+            Platziere(TextBoxOsVersion, 1, 1, 118, 30, 228, 0);
+            Platziere(LabelUserDesc, 1, 1, 356, 26, 90, 0);
+            Platziere(TextBoxUser, 1, 1, 448, 30, 256, 0);
+            Platziere(LabelIpAddressDesc, 1, 1, 4, 52, 112, 0);
+            Platziere(TextBoxIpAddress, 1, 1, 118, 56, 210, 0);
+            Platziere(ImageInfoDefaultGateway, 1, 1, 332, 57, 16, 16);
+            Platziere(LabelMacAddressDesc, 1, 1, 356, 52, 90, 0);
+            Platziere(TextBoxMacAddress, 1, 1, 448, 56, 256, 0);
+            foreach (TextBox MyBox in new TextBox[] { TextBoxComputer, TextBoxOsVersion, TextBoxUser, TextBoxIpAddress, TextBoxMacAddress, TextBoxDate, TextBoxLoggedOnUser, TextBoxComputerUser, TextBoxPath })
+            {
+                MyBox.IsReadOnly = true;
+            }
+
+            // Check 1 - 24: eine Zeile alle 21 px ab y 84. Die Rechtecke liegen hinter Nummer, Texten und Icon,
+            // aber über den Buttons (sie werden danach hinzugefügt), darum enden sie vor der Button-Spalte.
+            Rectangle[] MyGreens = { RectangleGreen1, RectangleGreen2, RectangleGreen3, RectangleGreen4, RectangleGreen5, RectangleGreen6, RectangleGreen7, RectangleGreen8,
+                RectangleGreen9, RectangleGreen10, RectangleGreen11, RectangleGreen12, RectangleGreen13, RectangleGreen14, RectangleGreen15, RectangleGreen16,
+                RectangleGreen17, RectangleGreen18, RectangleGreen19, RectangleGreen20, RectangleGreen21, RectangleGreen22, RectangleGreen23, RectangleGreen24 };
+            Rectangle[] MyYellows = { RectangleYellow1, RectangleYellow2, RectangleYellow3, RectangleYellow4, RectangleYellow5, RectangleYellow6, RectangleYellow7, RectangleYellow8,
+                RectangleYellow9, RectangleYellow10, RectangleYellow11, RectangleYellow12, RectangleYellow13, RectangleYellow14, RectangleYellow15, RectangleYellow16,
+                RectangleYellow17, RectangleYellow18, RectangleYellow19, RectangleYellow20, RectangleYellow21, RectangleYellow22, RectangleYellow23, RectangleYellow24 };
+            Rectangle[] MyReds = { RectangleRed1, RectangleRed2, RectangleRed3, RectangleRed4, RectangleRed5, RectangleRed6, RectangleRed7, RectangleRed8,
+                RectangleRed9, RectangleRed10, RectangleRed11, RectangleRed12, RectangleRed13, RectangleRed14, RectangleRed15, RectangleRed16,
+                RectangleRed17, RectangleRed18, RectangleRed19, RectangleRed20, RectangleRed21, RectangleRed22, RectangleRed23, RectangleRed24 };
+            Image[] MyNumbers = { ImageNumber1, ImageNumber2, ImageNumber3, ImageNumber4, ImageNumber5, ImageNumber6, ImageNumber7, ImageNumber8,
+                ImageNumber9, ImageNumber10, ImageNumber11, ImageNumber12, ImageNumber13, ImageNumber14, ImageNumber15, ImageNumber16,
+                ImageNumber17, ImageNumber18, ImageNumber19, ImageNumber20, ImageNumber21, ImageNumber22, ImageNumber23, ImageNumber24 };
+            Image[] MyNumbersForRed = { ImageNumber1ForRed, ImageNumber2ForRed, ImageNumber3ForRed, ImageNumber4ForRed, ImageNumber5ForRed, ImageNumber6ForRed, ImageNumber7ForRed, ImageNumber8ForRed,
+                ImageNumber9ForRed, ImageNumber10ForRed, ImageNumber11ForRed, ImageNumber12ForRed, ImageNumber13ForRed, ImageNumber14ForRed, ImageNumber15ForRed, ImageNumber16ForRed,
+                ImageNumber17ForRed, ImageNumber18ForRed, ImageNumber19ForRed, ImageNumber20ForRed, ImageNumber21ForRed, ImageNumber22ForRed, ImageNumber23ForRed, ImageNumber24ForRed };
+            TextBox[] MyDescBoxes = { TextBoxDescCheck1, TextBoxDescCheck2, TextBoxDescCheck3, TextBoxDescCheck4, TextBoxDescCheck5, TextBoxDescCheck6, TextBoxDescCheck7, TextBoxDescCheck8,
+                TextBoxDescCheck9, TextBoxDescCheck10, TextBoxDescCheck11, TextBoxDescCheck12, TextBoxDescCheck13, TextBoxDescCheck14, TextBoxDescCheck15, TextBoxDescCheck16,
+                TextBoxDescCheck17, TextBoxDescCheck18, TextBoxDescCheck19, TextBoxDescCheck20, TextBoxDescCheck21, TextBoxDescCheck22, TextBoxDescCheck23, TextBoxDescCheck24 };
+            TextBox[] MyResultBoxes = { TextBoxResultCheck1, TextBoxResultCheck2, TextBoxResultCheck3, TextBoxResultCheck4, TextBoxResultCheck5, TextBoxResultCheck6, TextBoxResultCheck7, TextBoxResultCheck8,
+                TextBoxResultCheck9, TextBoxResultCheck10, TextBoxResultCheck11, TextBoxResultCheck12, TextBoxResultCheck13, TextBoxResultCheck14, TextBoxResultCheck15, TextBoxResultCheck16,
+                TextBoxResultCheck17, TextBoxResultCheck18, TextBoxResultCheck19, TextBoxResultCheck20, TextBoxResultCheck21, TextBoxResultCheck22, TextBoxResultCheck23, TextBoxResultCheck24 };
+            Image[] MyOKImages = { ImageCheck1OK, ImageCheck2OK, ImageCheck3OK, ImageCheck4OK, ImageCheck5OK, ImageCheck6OK, ImageCheck7OK, ImageCheck8OK,
+                ImageCheck9OK, ImageCheck10OK, ImageCheck11OK, ImageCheck12OK, ImageCheck13OK, ImageCheck14OK, ImageCheck15OK, ImageCheck16OK,
+                ImageCheck17OK, ImageCheck18OK, ImageCheck19OK, ImageCheck20OK, ImageCheck21OK, ImageCheck22OK, ImageCheck23OK, ImageCheck24OK };
+            Image[] MyWarningImages = { ImageCheck1Warning, ImageCheck2Warning, ImageCheck3Warning, ImageCheck4Warning, ImageCheck5Warning, ImageCheck6Warning, ImageCheck7Warning, ImageCheck8Warning,
+                ImageCheck9Warning, ImageCheck10Warning, ImageCheck11Warning, ImageCheck12Warning, ImageCheck13Warning, ImageCheck14Warning, ImageCheck15Warning, ImageCheck16Warning,
+                ImageCheck17Warning, ImageCheck18Warning, ImageCheck19Warning, ImageCheck20Warning, ImageCheck21Warning, ImageCheck22Warning, ImageCheck23Warning, ImageCheck24Warning };
+            Image[] MyErrorImages = { ImageCheck1Error, ImageCheck2Error, ImageCheck3Error, ImageCheck4Error, ImageCheck5Error, ImageCheck6Error, ImageCheck7Error, ImageCheck8Error,
+                ImageCheck9Error, ImageCheck10Error, ImageCheck11Error, ImageCheck12Error, ImageCheck13Error, ImageCheck14Error, ImageCheck15Error, ImageCheck16Error,
+                ImageCheck17Error, ImageCheck18Error, ImageCheck19Error, ImageCheck20Error, ImageCheck21Error, ImageCheck22Error, ImageCheck23Error, ImageCheck24Error };
+            Button[] MyButtons = { ButtonCheck1, ButtonCheck2, ButtonCheck3, ButtonCheck4, ButtonCheck5, ButtonCheck6, ButtonCheck7, ButtonCheck8,
+                ButtonCheck9, ButtonCheck10, ButtonCheck11, ButtonCheck12, ButtonCheck13, ButtonCheck14, ButtonCheck15, ButtonCheck16,
+                ButtonCheck17, ButtonCheck18, ButtonCheck19, ButtonCheck20, ButtonCheck21, ButtonCheck22, ButtonCheck23, ButtonCheck24 };
+            Brush MyGreen = (Brush)new BrushConverter().ConvertFrom("#FFE8F5E8");
+            Brush MyYellow = (Brush)new BrushConverter().ConvertFrom("#FFFFF6D5");
+            Brush MyRed = (Brush)new BrushConverter().ConvertFrom("#FFFBE3E3");
+            BitmapImage MyOK = new BitmapImage(new Uri("pack://application:,,,/OK.png"));
+            BitmapImage MyWarning = new BitmapImage(new Uri("pack://application:,,,/Warning.png"));
+            BitmapImage MyError = new BitmapImage(new Uri("pack://application:,,,/Error.png"));
+            for (int i = 0; i < 24; i++)
+            {
+                double y = 84 + i * 21;
+                Platziere(MyGreens[i], 1, 1, 4, y, 572, 20);
+                Platziere(MyYellows[i], 1, 1, 4, y, 572, 20);
+                Platziere(MyReds[i], 1, 1, 4, y, 572, 20);
+                MyGreens[i].Fill = MyGreen;
+                MyYellows[i].Fill = MyYellow;
+                MyReds[i].Fill = MyRed;
+                Platziere(MyNumbers[i], 1, 1, 8, y + 2, 16, 16);
+                Platziere(MyNumbersForRed[i], 1, 1, 8, y + 2, 16, 16);
+                Platziere(MyDescBoxes[i], 1, 1, 30, y + 2, 300, 0);
+                Platziere(MyResultBoxes[i], 1, 1, 334, y + 2, 220, 0);
+                Platziere(MyOKImages[i], 1, 1, 558, y + 2, 16, 16);
+                Platziere(MyWarningImages[i], 1, 1, 558, y + 2, 16, 16);
+                Platziere(MyErrorImages[i], 1, 1, 558, y + 2, 16, 16);
+                MyOKImages[i].Source = MyOK;
+                MyWarningImages[i].Source = MyWarning;
+                MyErrorImages[i].Source = MyError;
+                Platziere(MyButtons[i], 1, 1, 580, y, 120, 0);
+                MyDescBoxes[i].IsReadOnly = true;
+                MyResultBoxes[i].IsReadOnly = true;
+                MyDescBoxes[i].BorderThickness = new Thickness(0);
+                MyResultBoxes[i].BorderThickness = new Thickness(0);
+                MyDescBoxes[i].Background = Brushes.Transparent;
+                MyResultBoxes[i].Background = Brushes.Transparent;
+            }
+
+            // Admin-Buttons 1 - 6 mit "…" daneben, darunter die Buttons des Benutzers und der Speedtest
+            Button[] MyAdminButtons = { Button1, Button2, Button3, Button4, Button5, Button6 };
+            Button[] MyAddonButtons = { Button1Addon, Button2Addon, Button3Addon, Button4Addon, Button5Addon, Button6Addon };
+            Button[] MyUserButtons = { ButtonUser1, ButtonUser2, ButtonUser3, ButtonUser4, ButtonUser5 };
+            for (int i = 0; i < 6; i++)
+            {
+                Platziere(MyAdminButtons[i], 1, 2, 10, 6 + i * 26, 176, 0);
+                Platziere(MyAddonButtons[i], 1, 2, 192, 6 + i * 26, 28, 0);
+                MyAddonButtons[i].Content = "…";
+            }
+            for (int i = 0; i < 5; i++)
+            {
+                Platziere(MyUserButtons[i], 1, 2, 10, 200 + i * 26, 210, 0);
+            }
+            Platziere(RectangleWhiteMiddle, 1, 1, 0, 0, 712, 599);
+            Platziere(RectangleWhiteRight, 1, 2, 0, 0, 230, 599);
+            Platziere(RectanglePlaceholder1, 1, 2, 10, 6, 176, 20);
+            Platziere(RectanglePlaceholder2, 1, 2, 10, 32, 176, 20);
+            Platziere(RectanglePlaceholder3, 1, 2, 10, 58, 176, 20);
+            Platziere(ButtonClipboard, 1, 2, 10, 170, 210, 0);
+            Platziere(RectangleSeparator, 1, 2, 10, 330, 210, 1);
+            Platziere(RectangleWhiteBox, 1, 2, 4, 336, 222, 130);
+            Platziere(TextBoxSpeedtest, 1, 2, 10, 342, 190, 0);
+            Platziere(ImageSpeedtestOK, 1, 2, 204, 343, 16, 16);
+            ImageSpeedtestOK.Source = MyOK;
+            Platziere(LabelDownload, 1, 2, 10, 364, 80, 0);
+            Platziere(TextBoxSpeedtestDownload, 1, 2, 92, 368, 128, 0);
+            Platziere(LabelUpload, 1, 2, 10, 390, 80, 0);
+            Platziere(TextBoxSpeedtestUpload, 1, 2, 92, 394, 128, 0);
+            Platziere(ButtonSpeedtestWhat, 1, 2, 10, 422, 210, 0);
+            Platziere(RectangleWhiteBoxRight, 1, 2, 4, 470, 222, 100);
+
+            // Tipp 1 zwischen Liste und Ergebnissen, Tipp 2 über den Admin-Buttons
+            Platziere(ImageBubbleAdmin1, 1, 0, 250, 150, 300, 175);
+            Platziere(TextBoxBubbleAdmin1, 1, 0, 260, 158, 280, 130);
+            Platziere(TextBlockBubbleAdmin1, 1, 0, 260, 298, 120, 0);
+            Grid.SetColumnSpan(ImageBubbleAdmin1, 2);
+            Grid.SetColumnSpan(TextBoxBubbleAdmin1, 2);
+            Grid.SetColumnSpan(TextBlockBubbleAdmin1, 2);
+            Platziere(ImageBubbleAdmin2, 1, 2, 5, 6, 220, 160);
+            Platziere(TextBoxBubbleAdmin2, 1, 2, 15, 14, 200, 110);
+            TextBoxBubbleAdmin1.TextWrapping = TextWrapping.Wrap;
+            TextBoxBubbleAdmin2.TextWrapping = TextWrapping.Wrap;
+
+            // Fußzeile
+            Platziere(RectangleLine2, 2, 0, 0, 0, 340, 1);
+            Platziere(TextBoxPath, 2, 0, 6, 4, 330, 0);
+            Platziere(TextBoxComputerUser, 2, 1, 4, 4, 300, 0);
+            Platziere(TextBoxInfo, 2, 1, 310, 4, 396, 0);
+            Platziere(MediaElementProgressDetails, 2, 2, 8, 4, 20, 20);
+            Platziere(ImagePointsAuswahl, 2, 2, 202, 4, 20, 20);
             #endregion
 
             #region Ereignisse
@@ -646,15 +827,17 @@ namespace PC_Check_Admin
         }
 
         /// <summary>
-        /// Names the element and appends it to MyGrid's children. No row or column is set here, so
-        /// every element sits in the grid's first row and column unless its position is set
-        /// elsewhere.
+        /// Names the element, aligns it top left and appends it to MyGrid's children. No row or
+        /// column is set here, so every element sits in the grid's first row and column unless its
+        /// position is set elsewhere (Platziere).
         /// </summary>
         private T Add<T>(T element, string name) where T : FrameworkElement
         {
             // Setting Name alone does not call RegisterName, so these names only show up through
             // FindName if they are registered in a name scope.
             element.Name = name;
+            element.HorizontalAlignment = HorizontalAlignment.Left;
+            element.VerticalAlignment = VerticalAlignment.Top;
             // Children are drawn in the order they are added, so each later Add call paints over
             // earlier ones where they overlap. Reordering the calls in InitializeComponent changes
             // which element is on top.
@@ -662,6 +845,19 @@ namespace PC_Check_Admin
             // Returns the same instance, which lets the caller create, attach and store an element
             // in one statement.
             return element;
+        }
+
+        /// <summary>
+        /// Puts the element into a cell of MyGrid, left and top from the cell's corner, with its
+        /// width; a height of 0 keeps the element's own height.
+        /// </summary>
+        private void Platziere(FrameworkElement element, int row, int column, double left, double top, double width, double height)
+        {
+            Grid.SetRow(element, row);
+            Grid.SetColumn(element, column);
+            element.Margin = new Thickness(left, top, 0, 0);
+            element.Width = width;
+            if (height > 0) { element.Height = height; }
         }
     }
 }

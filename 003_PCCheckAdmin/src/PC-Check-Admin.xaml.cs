@@ -103,6 +103,31 @@ namespace PC_Check_Admin
         {
             InitializeComponent();
 
+            // The ini sets gl_Language, which the splash and every text below depend on.
+            string pfad = System.Reflection.Assembly.GetExecutingAssembly().Location;
+            int pos = pfad.LastIndexOf("\\");
+            if (pos > -1)
+            {
+                owndir = pfad.Substring(0, pos);
+            }
+
+            own_username = Environment.GetEnvironmentVariable("USERNAME");
+            own_hostname = Environment.GetEnvironmentVariable("COMPUTERNAME");
+            own_domain   = Environment.GetEnvironmentVariable("USERDOMAIN").ToLower();
+
+            PublicFolder = Environment.GetEnvironmentVariable("PUBLIC");
+
+            // Explain and the window size write into this folder, also where PC-Check never ran.
+            try
+            {
+                Directory.CreateDirectory(gl_LocalResultShare);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+
+            ReadIni();
 
             // Splashscreen anzeigen
             SplashScreen splashscreen;
@@ -120,10 +145,15 @@ namespace PC_Check_Admin
             LabelUserDesc.Content = gls("Benutzer:");
             LabelIpAddressDesc.Content = gls("IP-Adresse:");
             LabelMacAddressDesc.Content = gls("Mac-Adresse:");
+            LabelDownload.Content = gls("Download:");
+            LabelUpload.Content = gls("Upload:");
             ButtonClipboard.Content = gls("In _Zwischenablage");
             MenuItemHelp.Header = gls("Hilfe");
             MenuItemEnhancement.Header = gls("Verbesserungsvorschlag...");
             MenuItemAbout.Header = gls("Über PC-Check-Admin...");
+            MenuItemRunPcCheck.Header = gls("PC-Check starten");
+            MenuItemRunAdmin.Header = gls("PC-Check Admin starten");
+            MenuItemRunDesigner.Header = gls("PC-Check Designer starten");
 
             TextBlockBubbleAdmin1.Text = gls("1 weiterer Tipp");
 
@@ -199,27 +229,12 @@ namespace PC_Check_Admin
 
             ContextMenuErstellen();
 
-            string pfad = System.Reflection.Assembly.GetExecutingAssembly().Location;
-            int pos = pfad.LastIndexOf("\\");
-            if (pos > -1)
-            {
-                owndir = pfad.Substring(0, pos);
-            }
-
-            own_username = Environment.GetEnvironmentVariable("USERNAME");
-            own_hostname = Environment.GetEnvironmentVariable("COMPUTERNAME");
-            own_domain   = Environment.GetEnvironmentVariable("USERDOMAIN").ToLower();
-
-            PublicFolder = Environment.GetEnvironmentVariable("PUBLIC");
-
             TextBoxLoggedOnUser.Text = own_domain + "\\" + own_username;
 
             if (own_domain.ToLower() == "zenriro")
             {
                 MenuItemEnhancement.IsEnabled = false;
             }
-
-            ReadIni();
 
             CopyNetworksTxt();
             ReadNetworksTxt();
