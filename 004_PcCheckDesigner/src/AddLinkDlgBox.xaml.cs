@@ -95,7 +95,9 @@ namespace PcCheckDesigner
                 try
                 {
                     Directory.CreateDirectory(myFilesFolder);
-                    File.Copy(dlg.FileName, Path.Combine(myFilesFolder, myRelative), false);
+                    // Ein gleichnamiges Bild in Files wird verwendet, nicht überschrieben
+                    if (!File.Exists(Path.Combine(myFilesFolder, myRelative)))
+                        File.Copy(dlg.FileName, Path.Combine(myFilesFolder, myRelative), false);
                 }
                 catch (Exception ex)
                 {

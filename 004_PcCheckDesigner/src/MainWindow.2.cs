@@ -355,7 +355,8 @@ namespace PcCheckDesigner
             }
             gl_ResultShare = resultshare;
 
-            if (mylanguage != "default")
+            // An empty "language=" keeps the default German, as in PC-Check.
+            if (mylanguage.Trim() != "" && mylanguage != "default")
             {
                 gl_Language = mylanguage.Trim().ToLower();
             }

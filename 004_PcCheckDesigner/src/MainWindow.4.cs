@@ -2124,6 +2124,11 @@ namespace PcCheckDesigner
                 Translated = "Add configuration";
                 return Translated;
             }
+            if (ToTranslate == "Bitte fügen Sie eine Konfiguration hinzu.")
+            {
+                Translated = "Please add a configuration.";
+                return Translated;
+            }
             if (ToTranslate == "Eine Konfigurationsdatei mit diesem Namen ist bereits vorhanden. Bitte wählen Sie einen anderen Namen.")
             {
                 Translated = "Config file already exists. Please specify another name.";

@@ -135,6 +135,8 @@ namespace PcCheckDesigner
             ButtonPaste.ToolTip = gls("Check aus Zwischenablage einfügen");
             TextBoxConfig.Text = gls("Konfiguration");
             TextBlockManualMore.Text = gls("mehr...");
+            TextBlockManual.Text = gls("Anleitung");
+            LabelNewFile.Content = gls("Bitte fügen Sie eine Konfiguration hinzu.");
             TextBoxInfo.Text = gls("Kein Zugriff auf Konfigurationsdateien. Es wird auf Verbindung gewartet...");
             TextBlockNewCheck.Text = gls("Check hinzufügen");
             TextBlockNewCheckTop.Text = gls("Check hinzufügen");

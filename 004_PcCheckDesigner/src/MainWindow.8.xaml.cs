@@ -849,6 +849,7 @@ namespace PcCheckDesigner
 
             LabelNewFile = new Label();
             TextBoxPath = new TextBox();
+            TextBoxPath.IsReadOnly = true;
             TextBoxPath.MouseDoubleClick += TextBoxPath_MouseDoubleClick;
 
             ImageSaveGreen = new Image();
@@ -938,6 +939,7 @@ namespace PcCheckDesigner
 
             //Benutzer
             TextBoxLoggedOnUser = new TextBox();
+            TextBoxLoggedOnUser.IsReadOnly = true;
             ImageUserIcon = new Image();
 
             // The array order is the drawing order. When controls overlap in the same cell and
@@ -991,7 +993,157 @@ namespace PcCheckDesigner
             // This runs after every control has been created and wired, so each one arrives in the
             // grid with its handlers already attached.
             foreach (UIElement element in elements)
+            {
                 MyGrid.Children.Add(element);
+                // Jedes Steuerelement wird von links oben über seine Margin gesetzt
+                ((FrameworkElement)element).HorizontalAlignment = HorizontalAlignment.Left;
+                ((FrameworkElement)element).VerticalAlignment = VerticalAlignment.Top;
+            }
+
+            //Raster: links die Liste, rechts Kopf (RowOben), Checks (RowMitte) und Buttons (RowUnten)
+            ColumnDefinitionLinks.Width = new GridLength(300);
+            RowOben.Height = new GridLength(160);
+            RowUnten.Height = new GridLength(80);
+
+            // Liste und Checks füllen ihre Zelle in RowMitte und wachsen mit dem Fenster
+            Grid.SetRow(ListViewPC, 1);
+            ListViewPC.HorizontalAlignment = HorizontalAlignment.Stretch;
+            ListViewPC.VerticalAlignment = VerticalAlignment.Stretch;
+            Grid.SetRow(ScrollViewerConfig, 1);
+            Grid.SetColumn(ScrollViewerConfig, 1);
+            ScrollViewerConfig.HorizontalAlignment = HorizontalAlignment.Stretch;
+            ScrollViewerConfig.VerticalAlignment = VerticalAlignment.Stretch;
+            ScrollViewerConfig.HorizontalScrollBarVisibility = ScrollBarVisibility.Auto;
+
+            //Liste: Spalte 0 (Zelle, links, oben, Breite, Höhe)
+            Platzieren(MyGrid, ImageRefresh, 0, 0, 10, 10, 24, 24);
+            Platzieren(MyGrid, RectangleRefresh, 0, 0, 40, 18, 8, 8);
+            Platzieren(MyGrid, MediaElementProgressDetails, 0, 0, 54, 10, 24, 24);
+            Platzieren(MyGrid, LabelCheckCount, 0, 0, 84, 9, 210, 26);
+            Platzieren(MyGrid, ImageNewConfig, 0, 0, 10, 50, 24, 24);
+            Platzieren(MyGrid, ImageNewConfigEntered, 0, 0, 10, 50, 24, 24);
+            Platzieren(MyGrid, LabelAddConfig, 0, 0, 40, 49, 200, 26);
+            Platzieren(MyGrid, ImageRenameFile, 0, 0, 246, 52, 20, 20);
+            Platzieren(MyGrid, ImageDeleteFile, 0, 0, 272, 52, 20, 20);
+            Platzieren(MyGrid, LabelNewFile, 0, 0, 10, 84, 284, 26);
+            Platzieren(MyGrid, TextBoxPath, 0, 2, 10, 8, 280, 24);
+            Platzieren(MyGrid, ImageUserIcon, 0, 2, 10, 44, 20, 20);
+            Platzieren(MyGrid, TextBoxLoggedOnUser, 0, 2, 36, 42, 254, 24);
+
+            //Kopf: Spalte 1, RowOben
+            Platzieren(MyGrid, TextBoxTop, 1, 0, 10, 4, 760, 8);
+            Platzieren(MyGrid, ImageConfig, 1, 0, 10, 20, 20, 20);
+            Platzieren(MyGrid, TextBoxConfig, 1, 0, 36, 18, 400, 24);
+            Platzieren(MyGrid, ImageSaveGreen, 1, 0, 446, 18, 24, 24);
+            Platzieren(MyGrid, ImageSave, 1, 0, 446, 18, 24, 24);
+            Platzieren(MyGrid, TextBlockManual, 1, 0, 520, 21, 80, 18);
+            Platzieren(MyGrid, TextBlockManualMore, 1, 0, 606, 21, 60, 18);
+            Platzieren(MyGrid, ImageGridMenu, 1, 0, 700, 18, 24, 24);
+            Platzieren(MyGrid, ImagePointsAuswahl, 1, 0, 734, 18, 24, 24);
+            Platzieren(MyGrid, CheckBoxActive, 1, 0, 10, 60, 80, 18);
+            Platzieren(MyGrid, LabelOrder, 1, 0, 100, 56, 90, 26);
+            Platzieren(MyGrid, TextBoxOrder, 1, 0, 190, 57, 50, 24);
+            Platzieren(MyGrid, ImageInfo1, 1, 0, 246, 61, 16, 16);
+            Platzieren(MyGrid, LabelMode, 1, 0, 300, 56, 70, 26);
+            Platzieren(MyGrid, ComboBoxMode, 1, 0, 370, 57, 130, 24);
+            Platzieren(MyGrid, ImageInfo2, 1, 0, 506, 61, 16, 16);
+            Platzieren(MyGrid, ImagePreMarkerLeft, 1, 0, 640, 60, 20, 20);
+            Platzieren(MyGrid, ImagePreMarkerRight, 1, 0, 670, 60, 20, 20);
+            Platzieren(MyGrid, LabelScope, 1, 0, 10, 90, 90, 26);
+            // ComboBoxScope, TextBoxScope und ImageInfo3 in einer Zelle: SetImageRelativeToControl
+            // setzt ImageInfo3 auf ComboBoxScope + 146 (neben die ComboBox) oder + 508 (hinter TextBoxScope)
+            Platzieren(MyGrid, ComboBoxScope, 1, 0, 100, 91, 140, 24);
+            Platzieren(MyGrid, TextBoxScope, 1, 0, 246, 91, 355, 24);
+            Platzieren(MyGrid, ImageInfo3, 1, 0, 246, 94, 16, 16);
+            Platzieren(MyGrid, ImageAddCheckTop, 1, 0, 10, 128, 20, 20);
+            Platzieren(MyGrid, ImageAddCheckEnteredTop, 1, 0, 10, 128, 20, 20);
+            Platzieren(MyGrid, TextBlockNewCheckTop, 1, 0, 36, 130, 200, 18);
+            Platzieren(MyGrid, TextBoxInfo, 1, 0, 260, 126, 500, 24);
+            // ShowHelpText setzt die Hilfe 20 px rechts unter das Info-Bild und liest ihre Breite;
+            // sie liegt über allen Nachbarn und reicht bis in die Checks
+            Platzieren(MyGrid, RichTextBoxInfo, 1, 0, 266, 81, 320, 200);
+            Grid.SetRowSpan(RichTextBoxInfo, 3);
+            Panel.SetZIndex(RichTextBoxInfo, 1);
+
+            //Speedtest und Buttons: Spalte 1, RowUnten
+            Platzieren(MyGrid, RectangleLine, 1, 2, 10, 4, 760, 2);
+            Platzieren(MyGrid, ButtonCheckNetworkSpeedtest, 1, 2, 40, 12, 85, 24);
+            Platzieren(MyGrid, CheckBoxSpeedtest, 1, 2, 131, 15, 110, 18);
+            Platzieren(MyGrid, TextBoxDescSpeedtest, 1, 2, 260, 12, 440, 24);
+            Platzieren(MyGrid, ButtonPaste, 1, 2, 10, 46, 100, 24);
+            Platzieren(MyGrid, ButtonNewButton, 1, 2, 120, 46, 150, 24);
+            Platzieren(MyGrid, ButtonScripts, 1, 2, 280, 46, 150, 24);
+            Platzieren(MyGrid, ButtonCommandline, 1, 2, 440, 46, 130, 24);
+            Platzieren(MyGrid, ButtonRunTest, 1, 2, 580, 46, 170, 24);
+
+            // Die 24 Checks liegen im ScrollViewer. Zeile n beginnt oben bei 8+(n-1)*28 wie in ShowMarker
+            // (Marker links 10, rechts 738) und SetNewCheckPosition (Bild 235, Text 260).
+            Grid GridChecks = new Grid();
+            GridChecks.HorizontalAlignment = HorizontalAlignment.Left;
+            GridChecks.VerticalAlignment = VerticalAlignment.Top;
+            GridChecks.Width = 768;
+            GridChecks.Height = 690;
+            ScrollViewerConfig.Content = GridChecks;
+            FrameworkElement[][] checkRows = new FrameworkElement[][]
+            {
+                new FrameworkElement[] { ButtonCheck1, ButtonCheck2, ButtonCheck3, ButtonCheck4, ButtonCheck5, ButtonCheck6, ButtonCheck7, ButtonCheck8,
+                    ButtonCheck9, ButtonCheck10, ButtonCheck11, ButtonCheck12, ButtonCheck13, ButtonCheck14, ButtonCheck15, ButtonCheck16,
+                    ButtonCheck17, ButtonCheck18, ButtonCheck19, ButtonCheck20, ButtonCheck21, ButtonCheck22, ButtonCheck23, ButtonCheck24 },
+                new FrameworkElement[] { ButtonCopy1, ButtonCopy2, ButtonCopy3, ButtonCopy4, ButtonCopy5, ButtonCopy6, ButtonCopy7, ButtonCopy8,
+                    ButtonCopy9, ButtonCopy10, ButtonCopy11, ButtonCopy12, ButtonCopy13, ButtonCopy14, ButtonCopy15, ButtonCopy16,
+                    ButtonCopy17, ButtonCopy18, ButtonCopy19, ButtonCopy20, ButtonCopy21, ButtonCopy22, ButtonCopy23, ButtonCopy24 },
+                new FrameworkElement[] { ImageNumber1, ImageNumber2, ImageNumber3, ImageNumber4, ImageNumber5, ImageNumber6, ImageNumber7, ImageNumber8,
+                    ImageNumber9, ImageNumber10, ImageNumber11, ImageNumber12, ImageNumber13, ImageNumber14, ImageNumber15, ImageNumber16,
+                    ImageNumber17, ImageNumber18, ImageNumber19, ImageNumber20, ImageNumber21, ImageNumber22, ImageNumber23, ImageNumber24 },
+                new FrameworkElement[] { TextBoxDescCheck1, TextBoxDescCheck2, TextBoxDescCheck3, TextBoxDescCheck4, TextBoxDescCheck5, TextBoxDescCheck6,
+                    TextBoxDescCheck7, TextBoxDescCheck8, TextBoxDescCheck9, TextBoxDescCheck10, TextBoxDescCheck11, TextBoxDescCheck12,
+                    TextBoxDescCheck13, TextBoxDescCheck14, TextBoxDescCheck15, TextBoxDescCheck16, TextBoxDescCheck17, TextBoxDescCheck18,
+                    TextBoxDescCheck19, TextBoxDescCheck20, TextBoxDescCheck21, TextBoxDescCheck22, TextBoxDescCheck23, TextBoxDescCheck24 },
+                new FrameworkElement[] { ImageDeleteCheck1, ImageDeleteCheck2, ImageDeleteCheck3, ImageDeleteCheck4, ImageDeleteCheck5, ImageDeleteCheck6,
+                    ImageDeleteCheck7, ImageDeleteCheck8, ImageDeleteCheck9, ImageDeleteCheck10, ImageDeleteCheck11, ImageDeleteCheck12,
+                    ImageDeleteCheck13, ImageDeleteCheck14, ImageDeleteCheck15, ImageDeleteCheck16, ImageDeleteCheck17, ImageDeleteCheck18,
+                    ImageDeleteCheck19, ImageDeleteCheck20, ImageDeleteCheck21, ImageDeleteCheck22, ImageDeleteCheck23, ImageDeleteCheck24 },
+                // Tauschen und Trennlinie gehören zur Lücke unter Zeile n, daher nur 23
+                new FrameworkElement[] { ImageSwap1, ImageSwap2, ImageSwap3, ImageSwap4, ImageSwap5, ImageSwap6, ImageSwap7, ImageSwap8,
+                    ImageSwap9, ImageSwap10, ImageSwap11, ImageSwap12, ImageSwap13, ImageSwap14, ImageSwap15, ImageSwap16,
+                    ImageSwap17, ImageSwap18, ImageSwap19, ImageSwap20, ImageSwap21, ImageSwap22, ImageSwap23 },
+                new FrameworkElement[] { LineTrenner1, LineTrenner2, LineTrenner3, LineTrenner4, LineTrenner5, LineTrenner6, LineTrenner7, LineTrenner8,
+                    LineTrenner9, LineTrenner10, LineTrenner11, LineTrenner12, LineTrenner13, LineTrenner14, LineTrenner15, LineTrenner16,
+                    LineTrenner17, LineTrenner18, LineTrenner19, LineTrenner20, LineTrenner21, LineTrenner22, LineTrenner23 }
+            };
+            // je Satz: links, oben in der Zeile, Breite, Höhe
+            int[,] checkPlace = new int[,] { { 40, 0, 85, 24 }, { 131, 0, 70, 24 }, { 235, 2, 20, 20 }, { 260, 0, 440, 24 },
+                                             { 712, 4, 16, 16 }, { 212, 20, 16, 16 }, { 260, 26, 440, 1 } };
+            for (int n = 1; n <= 24; n++)
+            {
+                for (int k = 0; k < checkRows.Length; k++)
+                {
+                    if (n <= checkRows[k].Length)
+                        Platzieren(GridChecks, checkRows[k][n - 1], 0, 0, checkPlace[k, 0], 8 + (n - 1) * 28 + checkPlace[k, 1], checkPlace[k, 2], checkPlace[k, 3]);
+                }
+            }
+            Platzieren(GridChecks, ImageMarkerLeft, 0, 0, 10, 8, 20, 20);
+            Platzieren(GridChecks, ImageMarkerRight, 0, 0, 738, 8, 20, 20);
+            Platzieren(GridChecks, ImageAddCheck, 0, 0, 235, 8, 20, 20);
+            Platzieren(GridChecks, ImageAddCheckEntered, 0, 0, 235, 8, 20, 20);
+            Platzieren(GridChecks, TextBlockNewCheck, 0, 0, 260, 13, 200, 18);
+            Platzieren(GridChecks, LabelNewLine, 0, 0, 260, 8, 300, 24);
+        }
+
+        //Steuerelement in eine Zelle setzen: links oben, feste Breite und Höhe; was nicht
+        //im Grundraster bleibt, wird dorthin umgehängt
+        private void Platzieren(Grid MyPanel, FrameworkElement MyControl, int MyColumn, int MyRow, double MyLeft, double MyTop, double MyWidth, double MyHeight)
+        {
+            if (MyPanel != MyGrid)
+            {
+                MyGrid.Children.Remove(MyControl);
+                MyPanel.Children.Add(MyControl);
+            }
+            Grid.SetColumn(MyControl, MyColumn);
+            Grid.SetRow(MyControl, MyRow);
+            MyControl.Margin = new Thickness(MyLeft, MyTop, 0, 0);
+            MyControl.Width = MyWidth;
+            MyControl.Height = MyHeight;
         }
     }
 }

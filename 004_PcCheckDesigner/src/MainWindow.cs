@@ -698,13 +698,12 @@ namespace PcCheckDesigner
 
             // Only one sort column is active at a time. The old arrow adorner is removed and the
             // old sort key cleared before the new one is added, so sorts never stack into a
-            // multi-key order.
+            // multi-key order (the first click also drops the start-up sort by name).
             if (_CurSortCol != null)
             {
                 AdornerLayer.GetAdornerLayer(_CurSortCol).Remove(_CurAdorner);
-
-                ListViewPC.Items.SortDescriptions.Clear();
             }
+            ListViewPC.Items.SortDescriptions.Clear();
 
             // Clicking a new column always starts ascending. Clicking the same column again flips
             // ascending to descending and descending back to ascending. _CurAdorner is read only

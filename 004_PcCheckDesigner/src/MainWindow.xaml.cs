@@ -199,10 +199,25 @@ namespace PcCheckDesigner
          InitializeComponent();
          InitializeLayout();
 
+         // Determining the Path to executable without Filename
+         var thisExePath                              =  System.Reflection.Assembly.GetExecutingAssembly().Location;
+         // owndir stays "" if the path has no backslash, and then Progress.gif is looked up
+         // relative to "\".
+         var lastBackslashpos                         =  thisExePath.LastIndexOf(@"\");
+         if (lastBackslashpos > -1)
+         {
+            owndir                                    =  thisExePath.Substring(0, lastBackslashpos);
+         }
+
+      #region Read Ini
+         // Must come before the splash, the labels, the combo box items, the check texts and the
+         // share checks, since gls and gl_ConfigShare depend on the language and paths set by the ini.
+         ReadIni("PC-Check-Designer.ini");
+      #endregion
+
          #region Splashscreen
-         // The splash image is picked from gl_Language, which still holds its field default here
-         // because ReadIni runs later in the constructor. The splash stays open until the end of
-         // construction and is then closed with no fade.
+         // The splash image is picked from gl_Language as read from the ini. The splash stays
+         // open until the end of construction and is then closed with no fade.
          SplashScreen mySS = new SplashScreen("SplashScreenDesigner.png");
          if (gl_Language == "german")
          {
@@ -253,15 +268,6 @@ namespace PcCheckDesigner
          RichTextBoxInfo.Visibility                   =  Visibility.Hidden;
          ImagePointsAuswahl.Visibility                =  Visibility.Hidden;
 
-         // Determining the Path to executable without Filename
-         var thisExePath                              =  System.Reflection.Assembly.GetExecutingAssembly().Location;
-         // owndir stays "" if the path has no backslash, and then Progress.gif is looked up
-         // relative to "\".
-         var lastBackslashpos                         =  thisExePath.LastIndexOf(@"\");
-         if (lastBackslashpos > -1)
-         {
-            owndir                                    =  thisExePath.Substring(0, lastBackslashpos);
-         }
          // Both this and gl_SpeedtestLocalPath point to the same per-user folder under
          // LOCALAPPDATA.
          gl_LocalConfigShare                          =  Environment.GetEnvironmentVariable("LOCALAPPDATA") + "\\PC-Check";
@@ -275,12 +281,6 @@ namespace PcCheckDesigner
          {
             MenuItemEnhancement.IsEnabled             =  false;
          }
-
-      #region Read Ini
-         // Must come before the check texts and the share checks, since gls and gl_ConfigShare
-         // depend on the language and paths set by the ini.
-         ReadIni("PC-Check-Designer.ini");
-      #endregion
 
       #region Create Check-Array
          // Fills 101 empty slots up front (indices 0..100) so later code can address a check by

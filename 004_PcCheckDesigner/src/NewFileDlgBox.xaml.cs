@@ -19,29 +19,12 @@ namespace PcCheckDesigner
         /// </summary>
         public MainWindow myMainWindow = (MainWindow)System.Windows.Application.Current.MainWindow;
 
-        /// <summary>
-        /// Opening this dialog resets main window state: the explain-button text gets a localized
-        /// default and all five user buttons are cleared. This happens even if the dialog is later
-        /// cancelled.
-        /// </summary>
         public NewFileDlgBox()
         {
             this.Owner = System.Windows.Application.Current.MainWindow;
             InitializeComponent();
             this.RichTextBoxInfo.Visibility = Visibility.Hidden;
             this.TextBoxName.Focus();
-
-            this.myMainWindow.gl_ExplainButtonsText = this.myMainWindow.gls("Was bedeutet das?");
-            this.myMainWindow.gl_UserButton1Text = "";
-            this.myMainWindow.gl_UserButton1Program = "";
-            this.myMainWindow.gl_UserButton2Text = "";
-            this.myMainWindow.gl_UserButton2Program = "";
-            this.myMainWindow.gl_UserButton3Text = "";
-            this.myMainWindow.gl_UserButton3Program = "";
-            this.myMainWindow.gl_UserButton4Text = "";
-            this.myMainWindow.gl_UserButton4Program = "";
-            this.myMainWindow.gl_UserButton5Text = "";
-            this.myMainWindow.gl_UserButton5Program = "";
 
             // Index 0 is the localized "<leer>" entry, which means a blank file. ButtonOK compares
             // the combo text with the same gls result, so both calls must return the same string.
@@ -86,6 +69,20 @@ namespace PcCheckDesigner
                 System.Windows.MessageBox.Show(this.myMainWindow.gls("Eine Konfigurationsdatei mit diesem Namen ist bereits vorhanden. Bitte wählen Sie einen anderen Namen."));
                 return;
             }
+
+            // Only a new file that is really made resets main window state: the explain-button
+            // text gets a localized default and all five user buttons are cleared.
+            this.myMainWindow.gl_ExplainButtonsText = this.myMainWindow.gls("Was bedeutet das?");
+            this.myMainWindow.gl_UserButton1Text = "";
+            this.myMainWindow.gl_UserButton1Program = "";
+            this.myMainWindow.gl_UserButton2Text = "";
+            this.myMainWindow.gl_UserButton2Program = "";
+            this.myMainWindow.gl_UserButton3Text = "";
+            this.myMainWindow.gl_UserButton3Program = "";
+            this.myMainWindow.gl_UserButton4Text = "";
+            this.myMainWindow.gl_UserButton4Program = "";
+            this.myMainWindow.gl_UserButton5Text = "";
+            this.myMainWindow.gl_UserButton5Program = "";
 
             if (this.ComboBoxCopyFrom.Text == this.myMainWindow.gls("<leer>"))
             {
