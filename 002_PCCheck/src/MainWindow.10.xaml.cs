@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.DirectoryServices.AccountManagement;
 using System.IO;
-using System.Linq;
 using System.Net.NetworkInformation;
 using System.Text;
 using System.Threading;
@@ -104,7 +103,7 @@ namespace PC_Check
             LabelPreparation.Visibility = Visibility.Hidden;
             ButtonRepeat.IsEnabled = false;
             ButtonClipboard.IsEnabled = false;
-            for (int ix = 0; ix < 25; ix++) { gl_result[ix] = -1; resvar[ix] = ""; resvardetails[ix] = ""; }
+            for (int ix = 0; ix < 25; ix++) { gl_result[ix] = -1; resvardetails[ix] = ""; }
             gl_ResultLines.Clear();
             HideImages();
             HideBackgrounds();
@@ -128,36 +127,40 @@ namespace PC_Check
             string MyState;
             try
             {
-                switch (c.Type)
+                if (c.Type == "tcpport")
                 {
-                    case "tcpport":
-                        if (StartPortcheck(MyNumber)) { return; }
-                        MyState = GetReverseState(c, false);
-                        c.LabelResultText = gl_NoResponseDefault;
-                        break;
-                    case "ping":
-                        MyState = PingHost(MyNumber, c.Host.Trim());
-                        break;
-                    case "pingdefaultgateway":
-                        MyState = PingDefaultGateway(MyNumber);
-                        break;
-                    case "userinadgroup":
-                        bool MyMember = CurrentUserIsInAdGroup(c.AdGroup.Trim());
-                        c.LabelResultText = MyMember ? gls("ist in Gruppe") : gls("nicht in Gruppe");
-                        MyState = GetReverseState(c, MyMember);
-                        break;
-                    case "cpuusage":
-                        MyState = CheckCpuUsage(MyNumber);
-                        break;
-                    default:
-                        MyState = RunOtherCheckType(MyNumber);
-                        if (MyState == null)
-                        {
-                            c.LabelResultText = gls("<nicht ermittelbar>");
-                            MyState = "warn";
-                            if (gl_loglevel > 0) { logg("Unknown check type: " + c.Type); }
-                        }
-                        break;
+                    if (StartPortcheck(MyNumber)) { return; }
+                    MyState = GetReverseState(c, false);
+                    c.LabelResultText = gl_NoResponseDefault;
+                }
+                else if (c.Type == "ping")
+                {
+                    MyState = PingHost(MyNumber, c.Host.Trim());
+                }
+                else if (c.Type == "pingdefaultgateway")
+                {
+                    MyState = PingDefaultGateway(MyNumber);
+                }
+                else if (c.Type == "userinadgroup")
+                {
+                    bool MyMember = CurrentUserIsInAdGroup(c.AdGroup.Trim());
+                    if (MyMember) { c.LabelResultText = gls("ist in Gruppe"); }
+                    else { c.LabelResultText = gls("nicht in Gruppe"); }
+                    MyState = GetReverseState(c, MyMember);
+                }
+                else if (c.Type == "cpuusage")
+                {
+                    MyState = CheckCpuUsage(MyNumber);
+                }
+                else
+                {
+                    MyState = RunOtherCheckType(MyNumber);
+                    if (MyState == null)
+                    {
+                        c.LabelResultText = gls("<nicht ermittelbar>");
+                        MyState = "warn";
+                        if (gl_loglevel > 0) { logg("Unknown check type: " + c.Type); }
+                    }
                 }
             }
             catch (Exception ex)
@@ -175,7 +178,8 @@ namespace PC_Check
         private string GetReverseState(Check c, bool MyCondition)
         {
             if (c.Reverse) { MyCondition = !MyCondition; }
-            return MyCondition ? "ok" : "error";
+            if (MyCondition) { return "ok"; }
+            return "error";
         }
 
         /// <summary>
@@ -197,14 +201,24 @@ namespace PC_Check
         {
             Check c = MyChecks[MyNumber];
             if (c.LabelResultText == null) { c.LabelResultText = ""; }
-            resvar[MyNumber] = c.LabelResultText;
-            GetControl<TextBox>("TextBoxResultCheck" + MyNumber).Text = c.LabelResultText;
+            TextBoxesResultCheck()[MyNumber - 1].Text = c.LabelResultText;
 
-            string MyColor = "Green";
-            if (MyState == "ok") { ShowOKImage(MyNumber); }
-            else if (MyState == "warn") { ShowWarningImage(MyNumber); MyColor = "Yellow"; }
-            else { MyState = "error"; ShowErrorImage(MyNumber); MyColor = "Red"; }
-            GetControl<Rectangle>("Rectangle" + MyColor + MyNumber).Visibility = Visibility.Visible;
+            if (MyState == "ok")
+            {
+                ShowOKImage(MyNumber);
+                RectanglesGreen()[MyNumber - 1].Visibility = Visibility.Visible;
+            }
+            else if (MyState == "warn")
+            {
+                ShowWarningImage(MyNumber);
+                RectanglesYellow()[MyNumber - 1].Visibility = Visibility.Visible;
+            }
+            else
+            {
+                MyState = "error";
+                ShowErrorImage(MyNumber);
+                RectanglesRed()[MyNumber - 1].Visibility = Visibility.Visible;
+            }
 
             if (c.AlwaysShowExplainButton || MyState != "ok") { ShowSingleButton(MyNumber); }
 
@@ -216,18 +230,18 @@ namespace PC_Check
         private void ShowOKImage(int MyNumber)
         {
             gl_result[MyNumber] = 0;
-            GetControl<Image>("ImageCheck" + MyNumber + "Warning").Visibility = Visibility.Hidden;
-            GetControl<Image>("ImageCheck" + MyNumber + "Error").Visibility = Visibility.Hidden;
-            GetControl<Image>("ImageCheck" + MyNumber + "OK").Visibility = Visibility.Visible;
+            ImagesCheckWarning()[MyNumber - 1].Visibility = Visibility.Hidden;
+            ImagesCheckError()[MyNumber - 1].Visibility = Visibility.Hidden;
+            ImagesCheckOK()[MyNumber - 1].Visibility = Visibility.Visible;
             if (gl_Sound && gl_SoundOnSuccess) { PlayLowTone(); }
         }
 
         private void ShowWarningImage(int MyNumber)
         {
             gl_result[MyNumber] = 2;
-            GetControl<Image>("ImageCheck" + MyNumber + "OK").Visibility = Visibility.Hidden;
-            GetControl<Image>("ImageCheck" + MyNumber + "Error").Visibility = Visibility.Hidden;
-            GetControl<Image>("ImageCheck" + MyNumber + "Warning").Visibility = Visibility.Visible;
+            ImagesCheckOK()[MyNumber - 1].Visibility = Visibility.Hidden;
+            ImagesCheckError()[MyNumber - 1].Visibility = Visibility.Hidden;
+            ImagesCheckWarning()[MyNumber - 1].Visibility = Visibility.Visible;
             if (gl_Sound && gl_TreatWarningLikeErrorSound) { PlayHighTone(); }
             else if (gl_Sound && gl_SoundOnSuccess) { PlayLowTone(); }
         }
@@ -268,9 +282,7 @@ namespace PC_Check
             else { ShowImageSpeedtestRestartInactive(); }
 
             RunPostRunScripts();
-            gl_PostRunScripts_Done = true;
             RunPostRunErrorScripts();
-            gl_PostRunErrorScripts_Done = true;
 
             if (gl_continuous) { gl_Count = Math.Max(gl_Pausex4, 4); }
             if (gl_loglevel > 0) { logg("Checks done, result file " + gl_LocalSupportFile); }
@@ -306,7 +318,8 @@ namespace PC_Check
         {
             int n = gl_portcheck_number;
             string MyValue = portcheck_returnvalue[n];
-            int MyTimeout = portcheck_timeout[n] > 0 ? portcheck_timeout[n] : 20;
+            int MyTimeout = 20;
+            if (portcheck_timeout[n] > 0) { MyTimeout = portcheck_timeout[n]; }
             if ((MyValue == null || MyValue == "") && gl_PortcheckWaitTicks < MyTimeout)
             {
                 gl_PortcheckWaitTicks++;
@@ -323,7 +336,8 @@ namespace PC_Check
             {
                 c.ResultDouble = MyMs;
                 c.LabelResultText = MyMs.ToString() + gl_MsDefault;
-                MyState = c.Reverse ? "error" : GetStatusFromValue(c, MyMs);
+                MyState = "error";
+                if (!c.Reverse) { MyState = GetStatusFromValue(c, MyMs); }
             }
             else
             {
@@ -350,7 +364,8 @@ namespace PC_Check
                     {
                         c.ResultDouble = MyReply.RoundtripTime;
                         c.LabelResultText = MyReply.RoundtripTime.ToString() + gl_MsDefault;
-                        return c.Reverse ? "error" : GetStatusFromValue(c, MyReply.RoundtripTime);
+                        if (c.Reverse) { return "error"; }
+                        return GetStatusFromValue(c, MyReply.RoundtripTime);
                     }
                 }
             }
@@ -372,7 +387,8 @@ namespace PC_Check
             if (MyTarget == "") { MyTarget = own_ipaddress; }
             if (MyTarget != own_defaultgateway)
             {
-                string MyGateway = own_defaultgateway == "" ? "0.0.0.0" : own_defaultgateway;
+                string MyGateway = own_defaultgateway;
+                if (MyGateway == "") { MyGateway = "0.0.0.0"; }
                 ImageInfoDefaultGateway.ToolTip = gls("Die IP-Adresse des Standardgateways war ") + MyGateway +
                     gls(". Deswegen wurde ein Ping auf die Adapteradresse durchgeführt. Dabei handelt es sich nicht um einen Fehler.");
                 ImageInfoDefaultGateway.Margin = new Thickness(ImageInfoDefaultGateway.Margin.Left, 110 + (MyNumber * 24) + 3, 0, 0);
@@ -416,7 +432,8 @@ namespace PC_Check
                 sw.WriteLine("osversion:|:" + TextBoxOsVersion.Text);
                 sw.WriteLine("ipaddress:|:" + own_ipaddress);
                 sw.WriteLine("macaddress:|:" + own_macaddress);
-                sw.WriteLine("requester:|:" + (gl_CalledFromLauncher ? "admin" : "user"));
+                if (gl_CalledFromLauncher) { sw.WriteLine("requester:|:admin"); }
+                else { sw.WriteLine("requester:|:user"); }
                 sw.WriteLine("button1:|:" + gl_UserButton1Text);
                 sw.WriteLine("button2:|:" + gl_UserButton2Text);
                 sw.WriteLine("button3:|:" + gl_UserButton3Text);
@@ -516,10 +533,16 @@ namespace PC_Check
                     int n = 0;
                     if (f[0] == "networkspeed")
                     {
+                        // "<down>50 Mbit<up>10 Mbit"
                         string MySpeed = f[1];
                         int MyUp = MySpeed.IndexOf("<up>");
-                        TextBoxSpeedtestDownloadResult.Text = (MyUp > -1 ? MySpeed.Substring(0, MyUp) : MySpeed).Replace("<down>", "");
-                        TextBoxSpeedtestUploadResult.Text = MyUp > -1 ? MySpeed.Substring(MyUp + 4) : "";
+                        TextBoxSpeedtestDownloadResult.Text = MySpeed.Replace("<down>", "");
+                        TextBoxSpeedtestUploadResult.Text = "";
+                        if (MyUp > -1)
+                        {
+                            TextBoxSpeedtestDownloadResult.Text = MySpeed.Substring(0, MyUp).Replace("<down>", "");
+                            TextBoxSpeedtestUploadResult.Text = MySpeed.Substring(MyUp + 4);
+                        }
                     }
                     else
                     {
@@ -527,12 +550,24 @@ namespace PC_Check
                         if (MyRow > 24) { continue; }
                         n = MyRow;
                         MyChecks[n].LabelResultText = f[1];
-                        GetControl<TextBox>("TextBoxDescCheck" + n).Text = f[3];
-                        GetControl<TextBox>("TextBoxResultCheck" + n).Text = f[1];
-                        GetControl<Image>("ImageNumber" + n).Visibility = Visibility.Visible;
-                        string MyColor = f[2] == "ok" ? "Green" : (f[2] == "warn" ? "Yellow" : "Red");
-                        GetControl<Image>("ImageCheck" + n + (f[2] == "ok" ? "OK" : (f[2] == "warn" ? "Warning" : "Error"))).Visibility = Visibility.Visible;
-                        GetControl<Rectangle>("Rectangle" + MyColor + n).Visibility = Visibility.Visible;
+                        TextBoxesDescCheck()[n - 1].Text = f[3];
+                        TextBoxesResultCheck()[n - 1].Text = f[1];
+                        ImagesNumber()[n - 1].Visibility = Visibility.Visible;
+                        if (f[2] == "ok")
+                        {
+                            ImagesCheckOK()[n - 1].Visibility = Visibility.Visible;
+                            RectanglesGreen()[n - 1].Visibility = Visibility.Visible;
+                        }
+                        else if (f[2] == "warn")
+                        {
+                            ImagesCheckWarning()[n - 1].Visibility = Visibility.Visible;
+                            RectanglesYellow()[n - 1].Visibility = Visibility.Visible;
+                        }
+                        else
+                        {
+                            ImagesCheckError()[n - 1].Visibility = Visibility.Visible;
+                            RectanglesRed()[n - 1].Visibility = Visibility.Visible;
+                        }
                         if (f[2] != "ok") { ShowSingleButton(n); }
                     }
                     if (f.Length > 5)
@@ -557,10 +592,15 @@ namespace PC_Check
             TextBoxOsVersion.Text = osversion;
             TextBoxUser.Text = user;
             TextBoxIpAddress.Text = ip;
-            bool MyOld = gl_HistoryFilesPointer > 0;
-            TextBoxOldFileDate.Text = File.Exists(MyFile) ? File.GetCreationTime(MyFile).ToString() : "";
-            TextBoxOldFileDate.Visibility = MyOld ? Visibility.Visible : Visibility.Hidden;
-            RectangleOldFile.Visibility = MyOld ? Visibility.Visible : Visibility.Hidden;
+            TextBoxOldFileDate.Text = "";
+            if (File.Exists(MyFile)) { TextBoxOldFileDate.Text = File.GetCreationTime(MyFile).ToString(); }
+            TextBoxOldFileDate.Visibility = Visibility.Hidden;
+            RectangleOldFile.Visibility = Visibility.Hidden;
+            if (gl_HistoryFilesPointer > 0)
+            {
+                TextBoxOldFileDate.Visibility = Visibility.Visible;
+                RectangleOldFile.Visibility = Visibility.Visible;
+            }
         }
         #endregion
 
@@ -619,7 +659,7 @@ namespace PC_Check
                     {
                         string MyName = "Speedtest" + MySize + "MB.txt";
                         if (!File.Exists(MyRemote + "\\" + MyName)) { break; }
-                        Dispatcher.Invoke(new Action(() => TextBoxSpeedtestDownloadResult.Text = gls("läuft (" + MySize + " MB)")));
+                        Dispatcher.Invoke(new Action<int>(ShowSpeedtestRunning), MySize);
                         MyFile = MyLocal + "\\" + MyName;
                         MyDown = MeasureCopy(MyRemote + "\\" + MyName, MyFile);
                         if (MySize * 8 / MyDown >= 2) { break; }
@@ -634,8 +674,15 @@ namespace PC_Check
                 MyDown = -1;
                 if (gl_loglevel > 0) { logg("Speedtest: " + ex.Message); }
             }
-            double MyDownResult = MyDown, MyUpResult = MyUp;
-            Dispatcher.Invoke(new Action(() => SpeedtestFinished(MyDownResult, MyUpResult, MyRemote)));
+            Dispatcher.Invoke(new Action<double, double, string>(SpeedtestFinished), MyDown, MyUp, MyRemote);
+        }
+
+        /// <summary>
+        /// Shows the size of the file being copied down.
+        /// </summary>
+        private void ShowSpeedtestRunning(int MySize)
+        {
+            TextBoxSpeedtestDownloadResult.Text = gls("läuft (" + MySize + " MB)");
         }
 
         /// <summary>
@@ -696,8 +743,15 @@ namespace PC_Check
         {
             try
             {
-                List<string> MyLines = File.Exists(gl_LocalSupportFile) ? File.ReadAllLines(gl_LocalSupportFile, Encoding.Default).ToList() : new List<string>();
-                MyLines.RemoveAll(l => l.StartsWith("networkspeed:|:"));
+                // an older networkspeed line of this run is replaced
+                List<string> MyLines = new List<string>();
+                if (File.Exists(gl_LocalSupportFile))
+                {
+                    foreach (string line in File.ReadAllLines(gl_LocalSupportFile, Encoding.Default))
+                    {
+                        if (!line.StartsWith("networkspeed:|:")) { MyLines.Add(line); }
+                    }
+                }
                 MyLines.Add(MyLine);
                 File.WriteAllLines(gl_LocalSupportFile, MyLines, Encoding.Default);
             }
@@ -730,12 +784,17 @@ namespace PC_Check
 
             string AccountStatus = "";
             UserInfoDlgBox dlgapp = new UserInfoDlgBox();
-            foreach (string MyColor in new string[] { "Green", "Yellow", "Red" })
+            Rectangle[] MyGreen = { dlgapp.RectangleGreen1, dlgapp.RectangleGreen1b, dlgapp.RectangleGreen2, dlgapp.RectangleGreen3,
+                dlgapp.RectangleGreen4, dlgapp.RectangleGreen5, dlgapp.RectangleGreen6, dlgapp.RectangleGreen7 };
+            Rectangle[] MyYellow = { dlgapp.RectangleYellow1, dlgapp.RectangleYellow1b, dlgapp.RectangleYellow2, dlgapp.RectangleYellow3,
+                dlgapp.RectangleYellow4, dlgapp.RectangleYellow5, dlgapp.RectangleYellow6, dlgapp.RectangleYellow7 };
+            Rectangle[] MyRed = { dlgapp.RectangleRed1, dlgapp.RectangleRed1b, dlgapp.RectangleRed2, dlgapp.RectangleRed3,
+                dlgapp.RectangleRed4, dlgapp.RectangleRed5, dlgapp.RectangleRed6, dlgapp.RectangleRed7 };
+            for (int i = 0; i < 8; i++)
             {
-                foreach (string MyRow in new string[] { "1", "1b", "2", "3", "4", "5", "6", "7" })
-                {
-                    ((Rectangle)dlgapp.FindName("Rectangle" + MyColor + MyRow)).Visibility = Visibility.Hidden;
-                }
+                MyGreen[i].Visibility = Visibility.Hidden;
+                MyYellow[i].Visibility = Visibility.Hidden;
+                MyRed[i].Visibility = Visibility.Hidden;
             }
 
             dlgapp.Title = gls("Benutzerkonto");
@@ -744,11 +803,13 @@ namespace PC_Check
 
             if (gl_UserFullName.Trim() == "") { gl_UserFullName = gls("<nicht ermittelbar>"); }
             dlgapp.TextBoxFullname.Text = gls("Anzeigename: ") + gl_UserFullName;
-            AccountStatus = AccountIsLocked ? gls("gesperrt") : "OK";
+            AccountStatus = "OK";
+            if (AccountIsLocked) { AccountStatus = gls("gesperrt"); }
             if (gl_AccountPasswordExpiredDateColor == "red") { AccountStatus = gls("Kennwort abgelaufen"); }
             if (gl_AccountExpiredDateColor == "red") { AccountStatus = gls("Konto abgelaufen"); }
 
-            string Accountactive = gl_AccountActive ? gls("ja") : gls("nein");
+            string Accountactive = gls("nein");
+            if (gl_AccountActive) { Accountactive = gls("ja"); }
             dlgapp.LabelHeadline.Content = gls("Information zu Benutzerkonto ") + own_username;
             dlgapp.TextBoxUserAccount.Text = gls("Benutzerkonto: ") + AccountStatus + Environment.NewLine +
                 gls("Benutzerkonto aktiv: ") + Accountactive + Environment.NewLine +
@@ -776,17 +837,21 @@ namespace PC_Check
             if (gl_AccountAllowedWorkstations.ToLower().Contains("all")) { dlgapp.RectangleGreen7.Visibility = Visibility.Visible; }
             else if (!gl_AccountAllowedWorkstations.ToLower().Contains(gls("ermittelbar"))) { dlgapp.RectangleYellow7.Visibility = Visibility.Visible; }
 
-            dlgapp.TextBoxNoDomain.Visibility = dlgapp.TextBoxUserAccount.Text.Contains(gls("<nicht ermittelbar>")) ? Visibility.Visible : Visibility.Hidden;
+            dlgapp.TextBoxNoDomain.Visibility = Visibility.Hidden;
+            if (dlgapp.TextBoxUserAccount.Text.Contains(gls("<nicht ermittelbar>"))) { dlgapp.TextBoxNoDomain.Visibility = Visibility.Visible; }
 
-            bool MyYellow = false, MyRed = false;
-            foreach (string MyRow in new string[] { "1", "1b", "2", "3", "4", "5", "6", "7" })
+            bool MyAnyYellow = false, MyAnyRed = false;
+            for (int i = 0; i < 8; i++)
             {
-                if (((Rectangle)dlgapp.FindName("RectangleYellow" + MyRow)).Visibility == Visibility.Visible) { MyYellow = true; }
-                if (((Rectangle)dlgapp.FindName("RectangleRed" + MyRow)).Visibility == Visibility.Visible) { MyRed = true; }
+                if (MyYellow[i].Visibility == Visibility.Visible) { MyAnyYellow = true; }
+                if (MyRed[i].Visibility == Visibility.Visible) { MyAnyRed = true; }
             }
-            dlgapp.ImageCheckOK.Visibility = (!MyYellow && !MyRed) ? Visibility.Visible : Visibility.Hidden;
-            dlgapp.ImageCheckWarning.Visibility = (MyYellow && !MyRed) ? Visibility.Visible : Visibility.Hidden;
-            dlgapp.ImageCheckError.Visibility = MyRed ? Visibility.Visible : Visibility.Hidden;
+            dlgapp.ImageCheckOK.Visibility = Visibility.Hidden;
+            dlgapp.ImageCheckWarning.Visibility = Visibility.Hidden;
+            dlgapp.ImageCheckError.Visibility = Visibility.Hidden;
+            if (MyAnyRed) { dlgapp.ImageCheckError.Visibility = Visibility.Visible; }
+            else if (MyAnyYellow) { dlgapp.ImageCheckWarning.Visibility = Visibility.Visible; }
+            else { dlgapp.ImageCheckOK.Visibility = Visibility.Visible; }
 
             dlgapp.ShowDialog();
         }
@@ -864,10 +929,12 @@ namespace PC_Check
 
                 checktext = strSplitted[7].Substring(startColumn);
                 gl_AccountActive = !checktext.ToLower().Contains("nein") && !checktext.ToLower().Contains("no");
-                gl_AccountActiveColor = gl_AccountActive ? "green" : "red";
+                gl_AccountActiveColor = "red";
+                if (gl_AccountActive) { gl_AccountActiveColor = "green"; }
 
                 gl_AccountChangeable = strSplitted[12].Substring(startColumn);
-                gl_AccountChangeableColor = now > GetDate(gl_AccountChangeable) ? "green" : "yellow";
+                gl_AccountChangeableColor = "yellow";
+                if (now > GetDate(gl_AccountChangeable)) { gl_AccountChangeableColor = "green"; }
                 gl_AccountPasswordLastSet = strSplitted[10].Substring(startColumn);
                 gl_AccountAllowedTime = strSplitted[22].Substring(startColumn);
                 gl_AccountAllowedWorkstations = strSplitted[16].Substring(startColumn);
@@ -876,7 +943,7 @@ namespace PC_Check
             catch (Exception ex)
             {
                 if (gl_loglevel > 0) { logg("net user: " + ex.Message); }
-                Dispatcher.BeginInvoke(new Action(() => msg(ex.Message)));
+                Dispatcher.BeginInvoke(new Action<string>(msg), ex.Message);
                 return false;
             }
         }

@@ -876,11 +876,6 @@ namespace PC_Check
                     return ls_Return;
                 }
                 
-                if (ToTranslate == "Töne") {
-                    ls_Return = "Sounds";
-                    return ls_Return;
-                }
-                
                 if (ToTranslate == "PC-Check kann Töne erzeugen, um Fehler auch akustisch darzustellen.") {
                     ls_Return = "PC-Check can generate tones to show errors acoustically as well.";
                     return ls_Return;

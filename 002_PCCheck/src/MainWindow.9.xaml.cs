@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Net.NetworkInformation;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -92,7 +91,7 @@ namespace PC_Check
             catch (Exception ex)
             {
                 if (gl_loglevel > 0) { logg("StartProcess " + befehl + ": " + ex.Message); }
-                if (!gl_Hidden) { MessageBox.Show(ex.Message); }
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -121,20 +120,12 @@ namespace PC_Check
             catch (Exception ex)
             {
                 if (gl_loglevel > 0) { logg("StartProcess_WithWindow " + befehl + ": " + ex.Message); }
-                if (!gl_Hidden) { MessageBox.Show(ex.Message); }
+                MessageBox.Show(ex.Message);
             }
         }
         #endregion
 
-        #region start: options, OS and IP, command line
-        /// <summary>
-        /// Loads the user's Options.ini from %APPDATA%\PC-Check (the same job as ReadOptionsIni).
-        /// </summary>
-        private void OptionenLaden()
-        {
-            ReadOptionsIni();
-        }
-
+        #region start: OS and IP, command line
         /// <summary>
         /// "-w:5" and "-p:5" pass "5"; anything that is not a whole number counts as 0.
         /// </summary>
@@ -157,9 +148,15 @@ namespace PC_Check
             {
                 foreach (NetworkInterface ni in NetworkInterface.GetAllNetworkInterfaces())
                 {
-                    if (ni.GetIPProperties().UnicastAddresses.Any(a => a.Address.ToString() == own_ipaddress))
+                    bool MyFound = false;
+                    foreach (UnicastIPAddressInformation MyAddress in ni.GetIPProperties().UnicastAddresses)
                     {
-                        own_macaddress = string.Join("-", ni.GetPhysicalAddress().GetAddressBytes().Select(b => b.ToString("X2")));
+                        if (MyAddress.Address.ToString() == own_ipaddress) { MyFound = true; }
+                    }
+                    if (MyFound)
+                    {
+                        // "AA-BB-CC-DD-EE-FF"
+                        own_macaddress = BitConverter.ToString(ni.GetPhysicalAddress().GetAddressBytes());
                         break;
                     }
                 }
@@ -342,7 +339,18 @@ namespace PC_Check
             {
                 ReadConfigHeader(i, MyFiles[i]);
             }
-            IEnumerable<int> MyOrder = Enumerable.Range(0, MyCount).OrderBy(i => OrderNumber[i]).ThenBy(i => OrderFilename[i], StringComparer.OrdinalIgnoreCase);
+            // sorted by order=, the same number by file name (insertion sort keeps the order of equals)
+            int[] MyOrder = new int[MyCount];
+            for (int i = 0; i < MyCount; i++)
+            {
+                int j = i;
+                while (j > 0 && ConfigFileComesFirst(i, MyOrder[j - 1]))
+                {
+                    MyOrder[j] = MyOrder[j - 1];
+                    j--;
+                }
+                MyOrder[j] = i;
+            }
 
             foreach (int i in MyOrder)
             {
@@ -382,6 +390,15 @@ namespace PC_Check
             gl_NetworkSpeedtest = gl_NetworkSpeedtestRequiredFromAnyCheck;
 
             if (gl_loglevel > 1) { logg("method end: CreateChecksFromConfigFiles()"); }
+        }
+
+        /// <summary>
+        /// True when config file a is applied before config file b: lower order= first, then by name.
+        /// </summary>
+        private bool ConfigFileComesFirst(int a, int b)
+        {
+            if (OrderNumber[a] != OrderNumber[b]) { return OrderNumber[a] < OrderNumber[b]; }
+            return string.Compare(OrderFilename[a], OrderFilename[b], StringComparison.OrdinalIgnoreCase) < 0;
         }
 
         /// <summary>
@@ -434,20 +451,38 @@ namespace PC_Check
             int MyIndex = scope.IndexOf("=");
             if (MyIndex < 1) { return false; }
             string MyKind = scope.Substring(0, MyIndex).Trim().ToLower();
-            List<string> MyValues = scope.Substring(MyIndex + 1).Split(',').Select(v => v.Trim()).Where(v => v != "").ToList();
+            string MyValues = scope.Substring(MyIndex + 1);
 
-            if (MyKind == "user") { return MyValues.Any(v => v.ToLower() == own_username.ToLower()); }
-            if (MyKind == "computer") { return MyValues.Any(v => v.ToLower() == own_hostname.ToLower()); }
-            if (MyKind == "adgroup") { return MyValues.Any(v => CurrentUserIsInAdGroup(v)); }
-            if (MyKind == "ipv4address")
+            if (MyKind == "user" || MyKind == "computer" || MyKind == "adgroup" || MyKind == "ipv4address" || MyKind == "fileexists" || MyKind == "folderexists")
             {
-                return MyValues.Any(v => v.EndsWith("*") ? own_ipaddress.StartsWith(v.TrimEnd('*')) : own_ipaddress == v);
+                return ScopeAnyValueFits(MyKind, MyValues);
             }
-            if (MyKind == "fileexists") { return MyValues.Any(v => File.Exists(Environment.ExpandEnvironmentVariables(v))); }
-            if (MyKind == "filenotexists") { return !MyValues.Any(v => File.Exists(Environment.ExpandEnvironmentVariables(v))); }
-            if (MyKind == "folderexists") { return MyValues.Any(v => Directory.Exists(Environment.ExpandEnvironmentVariables(v))); }
-            if (MyKind == "foldernotexists") { return !MyValues.Any(v => Directory.Exists(Environment.ExpandEnvironmentVariables(v))); }
+            if (MyKind == "filenotexists" || MyKind == "foldernotexists")
+            {
+                return !ScopeAnyValueFits(MyKind, MyValues);
+            }
             if (gl_loglevel > 0) { logg("Unknown scope: " + MyScope); }
+            return false;
+        }
+
+        /// <summary>
+        /// True when one of the comma-separated values fits this user, computer or path.
+        /// </summary>
+        private bool ScopeAnyValueFits(string MyKind, string MyValues)
+        {
+            foreach (string MyPart in MyValues.Split(','))
+            {
+                string v = MyPart.Trim();
+                if (v == "") { continue; }
+                string MyPath = Environment.ExpandEnvironmentVariables(v);
+                if (MyKind == "user" && v.ToLower() == own_username.ToLower()) { return true; }
+                if (MyKind == "computer" && v.ToLower() == own_hostname.ToLower()) { return true; }
+                if (MyKind == "adgroup" && CurrentUserIsInAdGroup(v)) { return true; }
+                if (MyKind == "ipv4address" && v.EndsWith("*") && own_ipaddress.StartsWith(v.TrimEnd('*'))) { return true; }
+                if (MyKind == "ipv4address" && !v.EndsWith("*") && own_ipaddress == v) { return true; }
+                if ((MyKind == "fileexists" || MyKind == "filenotexists") && File.Exists(MyPath)) { return true; }
+                if ((MyKind == "folderexists" || MyKind == "foldernotexists") && Directory.Exists(MyPath)) { return true; }
+            }
             return false;
         }
 
@@ -513,10 +548,16 @@ namespace PC_Check
             if (MyLine == null) { return ""; }
             if (MyLine.IndexOf("%") < 0) { return MyLine; }
             Check c = MyChecks[MyNumber];
+            string MyResultText = resvardetails[MyNumber];
+            if (string.IsNullOrEmpty(MyResultText)) { MyResultText = c.LabelResultText; }
+            string MyOutput = "";
+            string MyOutputComplete = "";
+            if (MyNumber < gl_UniversalCheck_Output.Length) { MyOutput = gl_UniversalCheck_Output[MyNumber]; }
+            if (MyNumber < gl_UniversalCheck_OutputComplete.Length) { MyOutputComplete = gl_UniversalCheck_OutputComplete[MyNumber]; }
             Dictionary<string, string> MyValues = new Dictionary<string, string>
             {
                 { "%username%", own_username }, { "%computername%", own_hostname }, { "%gateway%", own_gatewayoripaddress },
-                { "%result%", string.IsNullOrEmpty(resvardetails[MyNumber]) ? c.LabelResultText : resvardetails[MyNumber] }, { "%resultdetails%", resvardetails[MyNumber] },
+                { "%result%", MyResultText }, { "%resultdetails%", resvardetails[MyNumber] },
                 { "%warningvalue%", c.WarningValue.ToString() }, { "%errorvalue%", c.ErrorValue.ToString() },
                 { "%host%", c.Host }, { "%tcpport%", c.TcpPort }, { "%service%", c.Service }, { "%process%", c.Process },
                 { "%adgroup%", c.AdGroup }, { "%registrykey%", c.RegistryKey }, { "%registryentry%", c.RegistryAttribute },
@@ -526,8 +567,7 @@ namespace PC_Check
                 { "%expectedtext%", c.ExpectedText }, { "%website%", c.Url1 }, { "%url1%", c.Url1 }, { "%url2%", c.Url2 }, { "%url3%", c.Url3 },
                 { "%drive%", c.Drives }, { "%drives%", c.Drives },
                 { "%device%", c.Devices }, { "%windowtitle%", c.WindowTitle }, { "%wlan%", c.Wlans }, { "%certificate%", c.Certificates },
-                { "%output%", MyNumber < gl_UniversalCheck_Output.Length ? gl_UniversalCheck_Output[MyNumber] : "" },
-                { "%outputcomplete%", MyNumber < gl_UniversalCheck_OutputComplete.Length ? gl_UniversalCheck_OutputComplete[MyNumber] : "" },
+                { "%output%", MyOutput }, { "%outputcomplete%", MyOutputComplete },
                 { "%files%", userconfigpath + "\\Files" }, { "%pccheckdir%", owndir },
                 { "%localappdata%", Environment.ExpandEnvironmentVariables("%LOCALAPPDATA%") },
                 { "%appdata%", Environment.ExpandEnvironmentVariables("%APPDATA%") }
@@ -535,17 +575,95 @@ namespace PC_Check
             string MyResult = MyLine;
             foreach (KeyValuePair<string, string> kv in MyValues)
             {
-                string MyValue = kv.Value ?? "";
-                MyResult = Regex.Replace(MyResult, Regex.Escape(kv.Key), m => MyValue, RegexOptions.IgnoreCase);
+                string MyValue = "";
+                if (kv.Value != null) { MyValue = kv.Value; }
+                // "$$" keeps a $ of the value literal
+                MyResult = Regex.Replace(MyResult, Regex.Escape(kv.Key), MyValue.Replace("$", "$$"), RegexOptions.IgnoreCase);
             }
             return MyResult;
         }
         #endregion
 
         #region display: descriptions, rows, separators
-        private T GetControl<T>(string MyName) where T : class
+        /// <summary>
+        /// The controls of the rows in arrays, index 0 = row 1 (the separators: the line below row
+        /// 1 to 23), as the Designer keeps its rows.
+        /// </summary>
+        private TextBox[] TextBoxesDescCheck()
         {
-            return FindName(MyName) as T;
+            return new TextBox[] { TextBoxDescCheck1, TextBoxDescCheck2, TextBoxDescCheck3, TextBoxDescCheck4, TextBoxDescCheck5, TextBoxDescCheck6, TextBoxDescCheck7, TextBoxDescCheck8,
+                TextBoxDescCheck9, TextBoxDescCheck10, TextBoxDescCheck11, TextBoxDescCheck12, TextBoxDescCheck13, TextBoxDescCheck14, TextBoxDescCheck15, TextBoxDescCheck16,
+                TextBoxDescCheck17, TextBoxDescCheck18, TextBoxDescCheck19, TextBoxDescCheck20, TextBoxDescCheck21, TextBoxDescCheck22, TextBoxDescCheck23, TextBoxDescCheck24 };
+        }
+
+        private TextBox[] TextBoxesResultCheck()
+        {
+            return new TextBox[] { TextBoxResultCheck1, TextBoxResultCheck2, TextBoxResultCheck3, TextBoxResultCheck4, TextBoxResultCheck5, TextBoxResultCheck6, TextBoxResultCheck7, TextBoxResultCheck8,
+                TextBoxResultCheck9, TextBoxResultCheck10, TextBoxResultCheck11, TextBoxResultCheck12, TextBoxResultCheck13, TextBoxResultCheck14, TextBoxResultCheck15, TextBoxResultCheck16,
+                TextBoxResultCheck17, TextBoxResultCheck18, TextBoxResultCheck19, TextBoxResultCheck20, TextBoxResultCheck21, TextBoxResultCheck22, TextBoxResultCheck23, TextBoxResultCheck24 };
+        }
+
+        private Image[] ImagesNumber()
+        {
+            return new Image[] { ImageNumber1, ImageNumber2, ImageNumber3, ImageNumber4, ImageNumber5, ImageNumber6, ImageNumber7, ImageNumber8,
+                ImageNumber9, ImageNumber10, ImageNumber11, ImageNumber12, ImageNumber13, ImageNumber14, ImageNumber15, ImageNumber16,
+                ImageNumber17, ImageNumber18, ImageNumber19, ImageNumber20, ImageNumber21, ImageNumber22, ImageNumber23, ImageNumber24 };
+        }
+
+        private Button[] ButtonsCheck()
+        {
+            return new Button[] { ButtonCheck1, ButtonCheck2, ButtonCheck3, ButtonCheck4, ButtonCheck5, ButtonCheck6, ButtonCheck7, ButtonCheck8,
+                ButtonCheck9, ButtonCheck10, ButtonCheck11, ButtonCheck12, ButtonCheck13, ButtonCheck14, ButtonCheck15, ButtonCheck16,
+                ButtonCheck17, ButtonCheck18, ButtonCheck19, ButtonCheck20, ButtonCheck21, ButtonCheck22, ButtonCheck23, ButtonCheck24 };
+        }
+
+        private Image[] ImagesCheckOK()
+        {
+            return new Image[] { ImageCheck1OK, ImageCheck2OK, ImageCheck3OK, ImageCheck4OK, ImageCheck5OK, ImageCheck6OK, ImageCheck7OK, ImageCheck8OK,
+                ImageCheck9OK, ImageCheck10OK, ImageCheck11OK, ImageCheck12OK, ImageCheck13OK, ImageCheck14OK, ImageCheck15OK, ImageCheck16OK,
+                ImageCheck17OK, ImageCheck18OK, ImageCheck19OK, ImageCheck20OK, ImageCheck21OK, ImageCheck22OK, ImageCheck23OK, ImageCheck24OK };
+        }
+
+        private Image[] ImagesCheckWarning()
+        {
+            return new Image[] { ImageCheck1Warning, ImageCheck2Warning, ImageCheck3Warning, ImageCheck4Warning, ImageCheck5Warning, ImageCheck6Warning, ImageCheck7Warning, ImageCheck8Warning,
+                ImageCheck9Warning, ImageCheck10Warning, ImageCheck11Warning, ImageCheck12Warning, ImageCheck13Warning, ImageCheck14Warning, ImageCheck15Warning, ImageCheck16Warning,
+                ImageCheck17Warning, ImageCheck18Warning, ImageCheck19Warning, ImageCheck20Warning, ImageCheck21Warning, ImageCheck22Warning, ImageCheck23Warning, ImageCheck24Warning };
+        }
+
+        private Image[] ImagesCheckError()
+        {
+            return new Image[] { ImageCheck1Error, ImageCheck2Error, ImageCheck3Error, ImageCheck4Error, ImageCheck5Error, ImageCheck6Error, ImageCheck7Error, ImageCheck8Error,
+                ImageCheck9Error, ImageCheck10Error, ImageCheck11Error, ImageCheck12Error, ImageCheck13Error, ImageCheck14Error, ImageCheck15Error, ImageCheck16Error,
+                ImageCheck17Error, ImageCheck18Error, ImageCheck19Error, ImageCheck20Error, ImageCheck21Error, ImageCheck22Error, ImageCheck23Error, ImageCheck24Error };
+        }
+
+        private Rectangle[] RectanglesGreen()
+        {
+            return new Rectangle[] { RectangleGreen1, RectangleGreen2, RectangleGreen3, RectangleGreen4, RectangleGreen5, RectangleGreen6, RectangleGreen7, RectangleGreen8,
+                RectangleGreen9, RectangleGreen10, RectangleGreen11, RectangleGreen12, RectangleGreen13, RectangleGreen14, RectangleGreen15, RectangleGreen16,
+                RectangleGreen17, RectangleGreen18, RectangleGreen19, RectangleGreen20, RectangleGreen21, RectangleGreen22, RectangleGreen23, RectangleGreen24 };
+        }
+
+        private Rectangle[] RectanglesYellow()
+        {
+            return new Rectangle[] { RectangleYellow1, RectangleYellow2, RectangleYellow3, RectangleYellow4, RectangleYellow5, RectangleYellow6, RectangleYellow7, RectangleYellow8,
+                RectangleYellow9, RectangleYellow10, RectangleYellow11, RectangleYellow12, RectangleYellow13, RectangleYellow14, RectangleYellow15, RectangleYellow16,
+                RectangleYellow17, RectangleYellow18, RectangleYellow19, RectangleYellow20, RectangleYellow21, RectangleYellow22, RectangleYellow23, RectangleYellow24 };
+        }
+
+        private Rectangle[] RectanglesRed()
+        {
+            return new Rectangle[] { RectangleRed1, RectangleRed2, RectangleRed3, RectangleRed4, RectangleRed5, RectangleRed6, RectangleRed7, RectangleRed8,
+                RectangleRed9, RectangleRed10, RectangleRed11, RectangleRed12, RectangleRed13, RectangleRed14, RectangleRed15, RectangleRed16,
+                RectangleRed17, RectangleRed18, RectangleRed19, RectangleRed20, RectangleRed21, RectangleRed22, RectangleRed23, RectangleRed24 };
+        }
+
+        private Rectangle[] RectanglesTrenner()
+        {
+            return new Rectangle[] { RectangleTrenner1, RectangleTrenner2, RectangleTrenner3, RectangleTrenner4, RectangleTrenner5, RectangleTrenner6, RectangleTrenner7, RectangleTrenner8,
+                RectangleTrenner9, RectangleTrenner10, RectangleTrenner11, RectangleTrenner12, RectangleTrenner13, RectangleTrenner14, RectangleTrenner15, RectangleTrenner16,
+                RectangleTrenner17, RectangleTrenner18, RectangleTrenner19, RectangleTrenner20, RectangleTrenner21, RectangleTrenner22, RectangleTrenner23 };
         }
 
         /// <summary>
@@ -575,7 +693,7 @@ namespace PC_Check
                 {
                     if (gl_CheckBelongsToConfigFile[i - 1] != gl_CheckBelongsToConfigFile[i])
                     {
-                        GetControl<Rectangle>("RectangleTrenner" + i).Visibility = Visibility.Visible;
+                        RectanglesTrenner()[i - 1].Visibility = Visibility.Visible;
                     }
                 }
             }
@@ -592,16 +710,16 @@ namespace PC_Check
                 gl_ShowDescriptionCounter = 0;
                 return;
             }
-            GetControl<TextBox>("TextBoxDescCheck" + MyNumber).Text = ReplaceVariables(MyChecks[MyNumber].LabelDescText, MyNumber);
-            GetControl<Image>("ImageNumber" + MyNumber).Visibility = Visibility.Visible;
+            TextBoxesDescCheck()[MyNumber - 1].Text = ReplaceVariables(MyChecks[MyNumber].LabelDescText, MyNumber);
+            ImagesNumber()[MyNumber - 1].Visibility = Visibility.Visible;
             string MyButtonText = MyChecks[MyNumber].ExplainButtonsText;
             if (MyButtonText == null || MyButtonText.Trim() == "") { MyButtonText = gls("Was bedeutet das?"); }
-            GetControl<Button>("ButtonCheck" + MyNumber).Content = MyButtonText;
+            ButtonsCheck()[MyNumber - 1].Content = MyButtonText;
         }
 
         private void DeleteDescriptionTexts()
         {
-            for (int i = 1; i <= 24; i++) { GetControl<TextBox>("TextBoxDescCheck" + i).Text = ""; }
+            foreach (TextBox MyTextBox in TextBoxesDescCheck()) { MyTextBox.Text = ""; }
             TextBoxDescSpeedtest.Text = "";
         }
 
@@ -614,42 +732,36 @@ namespace PC_Check
 
         private void HideNumbers()
         {
-            for (int i = 1; i <= 24; i++) { GetControl<Image>("ImageNumber" + i).Visibility = Visibility.Hidden; }
+            foreach (Image MyImage in ImagesNumber()) { MyImage.Visibility = Visibility.Hidden; }
         }
 
         private void HideImages()
         {
-            for (int i = 1; i <= 24; i++)
-            {
-                GetControl<Image>("ImageCheck" + i + "OK").Visibility = Visibility.Hidden;
-                GetControl<Image>("ImageCheck" + i + "Warning").Visibility = Visibility.Hidden;
-                GetControl<Image>("ImageCheck" + i + "Error").Visibility = Visibility.Hidden;
-            }
+            foreach (Image MyImage in ImagesCheckOK()) { MyImage.Visibility = Visibility.Hidden; }
+            foreach (Image MyImage in ImagesCheckWarning()) { MyImage.Visibility = Visibility.Hidden; }
+            foreach (Image MyImage in ImagesCheckError()) { MyImage.Visibility = Visibility.Hidden; }
         }
 
         private void HideBackgrounds()
         {
-            for (int i = 1; i <= 24; i++)
-            {
-                GetControl<Rectangle>("RectangleGreen" + i).Visibility = Visibility.Hidden;
-                GetControl<Rectangle>("RectangleYellow" + i).Visibility = Visibility.Hidden;
-                GetControl<Rectangle>("RectangleRed" + i).Visibility = Visibility.Hidden;
-            }
+            foreach (Rectangle MyRectangle in RectanglesGreen()) { MyRectangle.Visibility = Visibility.Hidden; }
+            foreach (Rectangle MyRectangle in RectanglesYellow()) { MyRectangle.Visibility = Visibility.Hidden; }
+            foreach (Rectangle MyRectangle in RectanglesRed()) { MyRectangle.Visibility = Visibility.Hidden; }
         }
 
         private void HideButtons()
         {
-            for (int i = 1; i <= 24; i++) { GetControl<Button>("ButtonCheck" + i).Visibility = Visibility.Hidden; }
+            foreach (Button MyButton in ButtonsCheck()) { MyButton.Visibility = Visibility.Hidden; }
         }
 
         private void HideResults()
         {
-            for (int i = 1; i <= 24; i++) { GetControl<TextBox>("TextBoxResultCheck" + i).Text = ""; }
+            foreach (TextBox MyTextBox in TextBoxesResultCheck()) { MyTextBox.Text = ""; }
         }
 
         private void HideTrenner()
         {
-            for (int i = 1; i <= 23; i++) { GetControl<Rectangle>("RectangleTrenner" + i).Visibility = Visibility.Hidden; }
+            foreach (Rectangle MyRectangle in RectanglesTrenner()) { MyRectangle.Visibility = Visibility.Hidden; }
         }
 
         private void HideInfos()
@@ -673,12 +785,13 @@ namespace PC_Check
         private void ShowUserButtons()
         {
             string[] MyTexts = { gl_UserButton1Text, gl_UserButton2Text, gl_UserButton3Text, gl_UserButton4Text, gl_UserButton5Text };
-            for (int i = 1; i <= 5; i++)
+            Button[] MyButtons = { ButtonUser1, ButtonUser2, ButtonUser3, ButtonUser4, ButtonUser5 };
+            for (int i = 0; i < 5; i++)
             {
-                Button MyButton = GetControl<Button>("ButtonUser" + i);
-                MyButton.Content = MyTexts[i - 1];
-                MyButton.IsEnabled = true;
-                MyButton.Visibility = (MyTexts[i - 1] != null && MyTexts[i - 1].Trim() != "") ? Visibility.Visible : Visibility.Hidden;
+                MyButtons[i].Content = MyTexts[i];
+                MyButtons[i].IsEnabled = true;
+                if (MyTexts[i] != null && MyTexts[i].Trim() != "") { MyButtons[i].Visibility = Visibility.Visible; }
+                else { MyButtons[i].Visibility = Visibility.Hidden; }
             }
         }
 
@@ -749,8 +862,10 @@ namespace PC_Check
         /// </summary>
         private void ShowContinuousAndSoundButton()
         {
-            LabelContinuous.Visibility = gl_continuous ? Visibility.Visible : Visibility.Hidden;
-            LabelSound.Visibility = gl_Sound ? Visibility.Visible : Visibility.Hidden;
+            if (gl_continuous) { LabelContinuous.Visibility = Visibility.Visible; }
+            else { LabelContinuous.Visibility = Visibility.Hidden; }
+            if (gl_Sound) { LabelSound.Visibility = Visibility.Visible; }
+            else { LabelSound.Visibility = Visibility.Hidden; }
         }
 
         private void HideContinousButton()
@@ -773,10 +888,14 @@ namespace PC_Check
             else if (MySetting == "ask") { TextBoxUploadSetting.Text = gls("Vor dem Hochladen nachfragen."); }
             else { TextBoxUploadSetting.Text = gls("Ermittelte Werte automatisch hochladen."); }
 
-            bool MyVisible = gl_ShowUploadOptions && gl_ResultShare.Trim() != "";
-            TextBoxUploadSetting.Visibility = MyVisible ? Visibility.Visible : Visibility.Hidden;
+            TextBoxUploadSetting.Visibility = Visibility.Hidden;
             LabelUploadSettingsLink.Margin = gl_LabelUploadSettingsLinkThickness;
-            LabelUploadSettingsLink.Visibility = (MyVisible && !gl_ForceUploadByCommandline && !gl_ForceNoUploadByCommandline) ? Visibility.Visible : Visibility.Hidden;
+            LabelUploadSettingsLink.Visibility = Visibility.Hidden;
+            if (gl_ShowUploadOptions && gl_ResultShare.Trim() != "")
+            {
+                TextBoxUploadSetting.Visibility = Visibility.Visible;
+                if (!gl_ForceUploadByCommandline && !gl_ForceNoUploadByCommandline) { LabelUploadSettingsLink.Visibility = Visibility.Visible; }
+            }
         }
 
         /// <summary>
@@ -788,11 +907,8 @@ namespace PC_Check
             TextBoxUser.IsReadOnly = false;
             TextBoxOsVersion.IsReadOnly = false;
             TextBoxIpAddress.IsReadOnly = false;
-            for (int i = 1; i <= 24; i++)
-            {
-                GetControl<TextBox>("TextBoxDescCheck" + i).IsReadOnly = false;
-                GetControl<TextBox>("TextBoxResultCheck" + i).IsReadOnly = false;
-            }
+            foreach (TextBox MyTextBox in TextBoxesDescCheck()) { MyTextBox.IsReadOnly = false; }
+            foreach (TextBox MyTextBox in TextBoxesResultCheck()) { MyTextBox.IsReadOnly = false; }
         }
 
         /// <summary>

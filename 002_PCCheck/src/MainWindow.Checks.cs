@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Diagnostics.Eventing.Reader;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using System.Management;
 using System.Reflection;
 using System.Security.Cryptography.X509Certificates;
@@ -37,34 +36,29 @@ namespace PC_Check
             resvardetails[n] = "";
             try
             {
-                switch (c.Type)
-                {
-                    case "useraccount": return CheckUserAccount(n);
-                    case "userislocaladmin": return CheckUserIsLocalAdmin(n);
-                    case "fileexists": return CheckPathExists(n, File.Exists(CheckPath(c.Filename, n)));
-                    case "folderexists": return CheckPathExists(n, Directory.Exists(CheckPath(c.Foldername, n)));
-                    case "filecontent": return CheckFileContent(n);
-                    case "drivesexist": return CheckDrivesExist(n);
-                    case "harddisk": return CheckHarddisk(n);
-                    case "servicerunning":
-                    case "service": return CheckServiceRunning(n);
-                    case "processexists":
-                    case "process": return CheckProcessExists(n);
-                    case "windowexists": return CheckWindowExists(n);
-                    case "eventlog": return CheckEventlog(n);
-                    case "registryvalue": return CheckRegistryValue(n);
-                    case "registrykeyexists": return CheckRegistryKeyExists(n);
-                    case "freeram": return CheckFreeRam(n);
-                    case "lastreboot": return CheckLastReboot(n);
-                    case "updatesinstalled": return CheckUpdatesInstalled(n);
-                    case "devicesexist": return CheckDevicesExist(n);
-                    case "wlanexists": return CheckWlanExists(n);
-                    case "certificateexists": return CheckCertificateExists(n);
-                    case "internetconnection": return CheckInternetConnection(n);
-                    case "websiteanswers": return CheckWebsiteAnswers(n);
-                    case "universal": return CheckUniversal(n);
-                    default: return null;
-                }
+                if (c.Type == "useraccount") { return CheckUserAccount(n); }
+                if (c.Type == "userislocaladmin") { return CheckUserIsLocalAdmin(n); }
+                if (c.Type == "fileexists") { return CheckPathExists(n, File.Exists(CheckPath(c.Filename, n))); }
+                if (c.Type == "folderexists") { return CheckPathExists(n, Directory.Exists(CheckPath(c.Foldername, n))); }
+                if (c.Type == "filecontent") { return CheckFileContent(n); }
+                if (c.Type == "drivesexist") { return CheckDrivesExist(n); }
+                if (c.Type == "harddisk") { return CheckHarddisk(n); }
+                if (c.Type == "servicerunning") { return CheckServiceRunning(n); }
+                if (c.Type == "processexists") { return CheckProcessExists(n); }
+                if (c.Type == "windowexists") { return CheckWindowExists(n); }
+                if (c.Type == "eventlog") { return CheckEventlog(n); }
+                if (c.Type == "registryvalue") { return CheckRegistryValue(n); }
+                if (c.Type == "registrykeyexists") { return CheckRegistryKeyExists(n); }
+                if (c.Type == "freeram") { return CheckFreeRam(n); }
+                if (c.Type == "lastreboot") { return CheckLastReboot(n); }
+                if (c.Type == "updatesinstalled") { return CheckUpdatesInstalled(n); }
+                if (c.Type == "devicesexist") { return CheckDevicesExist(n); }
+                if (c.Type == "wlanexists") { return CheckWlanExists(n); }
+                if (c.Type == "certificateexists") { return CheckCertificateExists(n); }
+                if (c.Type == "internetconnection") { return CheckInternetConnection(n); }
+                if (c.Type == "websiteanswers") { return CheckWebsiteAnswers(n); }
+                if (c.Type == "universal") { return CheckUniversal(n); }
+                return null;
             }
             catch (Exception ex)
             {
@@ -98,7 +92,12 @@ namespace PC_Check
         /// </summary>
         private List<string> CheckList(string MyValue, int n)
         {
-            return CheckValue(MyValue, n).Split(',').Select(s => s.Trim()).Where(s => s != "").ToList();
+            List<string> MyList = new List<string>();
+            foreach (string MyPart in CheckValue(MyValue, n).Split(','))
+            {
+                if (MyPart.Trim() != "") { MyList.Add(MyPart.Trim()); }
+            }
+            return MyList;
         }
 
         /// <summary>
@@ -106,7 +105,8 @@ namespace PC_Check
         /// </summary>
         private bool CheckWildcardMatch(string MyText, string MyPattern)
         {
-            string MyLowText = (MyText ?? "").Trim().ToLower();
+            string MyLowText = "";
+            if (MyText != null) { MyLowText = MyText.Trim().ToLower(); }
             string MyLowPattern = MyPattern.Trim().ToLower();
             bool MyAnyStart = MyLowPattern.StartsWith("*");
             bool MyAnyEnd = MyLowPattern.EndsWith("*");
@@ -118,12 +118,31 @@ namespace PC_Check
         }
 
         /// <summary>
+        /// Per pattern: whether one of the texts fits it (see CheckWildcardMatch).
+        /// </summary>
+        private List<bool> CheckWildcardFound(List<string> MyPatterns, List<string> MyTexts)
+        {
+            List<bool> MyFound = new List<bool>();
+            foreach (string MyPattern in MyPatterns)
+            {
+                bool MyFits = false;
+                foreach (string MyText in MyTexts)
+                {
+                    if (CheckWildcardMatch(MyText, MyPattern)) { MyFits = true; }
+                }
+                MyFound.Add(MyFits);
+            }
+            return MyFound;
+        }
+
+        /// <summary>
         /// Whether MyText holds the expected text, case-insensitive: "a||b" is a or b, "a&&b" is a
         /// and b, "REGEX:..." a regular expression.
         /// </summary>
         private bool CheckTextMatches(string MyText, string MyExpected)
         {
-            string MyPattern = (MyExpected ?? "").Trim();
+            string MyPattern = "";
+            if (MyExpected != null) { MyPattern = MyExpected.Trim(); }
             if (MyPattern.ToUpper().StartsWith("REGEX:"))
             {
                 return Regex.IsMatch(MyText, MyPattern.Substring(6), RegexOptions.IgnoreCase);
@@ -131,8 +150,17 @@ namespace PC_Check
             string MyLowText = MyText.ToLower();
             foreach (string MyOr in Regex.Split(MyPattern, @"\|\|"))
             {
-                List<string> MyAnd = Regex.Split(MyOr, "&&").Select(s => s.Trim().ToLower()).Where(s => s != "").ToList();
-                if (MyAnd.Count > 0 && MyAnd.All(s => MyLowText.Contains(s))) { return true; }
+                // every non-empty part of "a&&b" has to be in the text
+                bool MyAnyWord = false;
+                bool MyAllFound = true;
+                foreach (string MyAnd in Regex.Split(MyOr, "&&"))
+                {
+                    string MyWord = MyAnd.Trim().ToLower();
+                    if (MyWord == "") { continue; }
+                    MyAnyWord = true;
+                    if (!MyLowText.Contains(MyWord)) { MyAllFound = false; }
+                }
+                if (MyAnyWord && MyAllFound) { return true; }
             }
             return false;
         }
@@ -143,15 +171,29 @@ namespace PC_Check
         /// </summary>
         private string CheckMatchedText(string MyText, string MyExpected)
         {
-            string MyPattern = (MyExpected ?? "").Trim();
+            string MyPattern = "";
+            if (MyExpected != null) { MyPattern = MyExpected.Trim(); }
             if (MyPattern.ToUpper().StartsWith("REGEX:"))
             {
                 Match MyMatch = Regex.Match(MyText, MyPattern.Substring(6), RegexOptions.IgnoreCase);
-                return MyMatch.Success ? MyMatch.Value : "";
+                if (MyMatch.Success) { return MyMatch.Value; }
+                return "";
             }
-            List<string> MyWords = Regex.Split(MyPattern, @"\|\||&&").Select(s => s.Trim().ToLower()).Where(s => s != "").ToList();
-            IEnumerable<string> MyLines = MyText.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries)
-                .Where(l => MyWords.Any(w => l.ToLower().Contains(w))).Select(l => l.Trim());
+            List<string> MyWords = new List<string>();
+            foreach (string MyPart in Regex.Split(MyPattern, @"\|\||&&"))
+            {
+                if (MyPart.Trim() != "") { MyWords.Add(MyPart.Trim().ToLower()); }
+            }
+            List<string> MyLines = new List<string>();
+            foreach (string line in MyText.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                bool MyLineFits = false;
+                foreach (string MyWord in MyWords)
+                {
+                    if (line.ToLower().Contains(MyWord)) { MyLineFits = true; }
+                }
+                if (MyLineFits) { MyLines.Add(line.Trim()); }
+            }
             return string.Join(Environment.NewLine, MyLines);
         }
 
@@ -173,13 +215,18 @@ namespace PC_Check
         private bool CheckListResult(int n, List<string> MyItems, List<bool> MyFound, string MyFoundText, string MyMissingText)
         {
             StringBuilder MyDetails = new StringBuilder();
+            int MyMissing = 0;
             for (int i = 0; i < MyItems.Count; i++)
             {
-                MyDetails.Append(MyItems[i] + (MyFound[i] ? MyFoundText : MyMissingText));
+                if (MyFound[i]) { MyDetails.Append(MyItems[i] + MyFoundText); }
+                else
+                {
+                    MyDetails.Append(MyItems[i] + MyMissingText);
+                    MyMissing++;
+                }
             }
             resvardetails[n] = MyDetails.ToString();
 
-            int MyMissing = MyFound.Count(f => !f);
             if (MyMissing == 0) { MyChecks[n].LabelResultText = gl_ExistsDefault; }
             else if (MyMissing == MyFound.Count) { MyChecks[n].LabelResultText = gl_NotExistsDefault; }
             else { MyChecks[n].LabelResultText = gls("unvollständig"); }
@@ -238,7 +285,7 @@ namespace PC_Check
         /// MyPort in slot MyIndex of the _ic arrays and waits for its answer as the engine waits for
         /// a tcpport check (20 ticks of 250 ms). Returns the connect time in ms, "&lt;timeout&gt;" or "".
         /// </summary>
-        private string CheckRunPortcheck(int MyIndex, string MyHost, int MyPort, bool MyWebsite, Action<object> MyCallback)
+        private string CheckRunPortcheck(int MyIndex, string MyHost, int MyPort, bool MyWebsite, ParameterizedThreadStart MyCallback)
         {
             portcheck_returnvalue_ic[MyIndex] = "";
             portcheck_timer_running_ic[MyIndex] = false;
@@ -254,15 +301,16 @@ namespace PC_Check
             }
             gl_portcheck_number_ic = MyIndex;
 
-            Thread MyThread = new Thread(() => MyCallback(null));
+            Thread MyThread = new Thread(MyCallback);
             MyThread.IsBackground = true;
             MyThread.Start();
             DateTime MyEnd = DateTime.Now.AddMilliseconds(20 * 250);
-            while ((portcheck_returnvalue_ic[MyIndex] ?? "") == "" && MyThread.IsAlive && DateTime.Now < MyEnd)
+            while ((portcheck_returnvalue_ic[MyIndex] == null || portcheck_returnvalue_ic[MyIndex] == "") && MyThread.IsAlive && DateTime.Now < MyEnd)
             {
                 Thread.Sleep(50);
             }
-            string MyValue = portcheck_returnvalue_ic[MyIndex] ?? "";
+            string MyValue = "";
+            if (portcheck_returnvalue_ic[MyIndex] != null) { MyValue = portcheck_returnvalue_ic[MyIndex]; }
             if (MyValue == "" && MyThread.IsAlive)
             {
                 // The callbacks read the shared gl_portcheck_number_ic until they end, so the next
@@ -301,7 +349,8 @@ namespace PC_Check
             }
             catch (TargetInvocationException ex)
             {
-                throw ex.InnerException ?? ex;
+                if (ex.InnerException != null) { throw ex.InnerException; }
+                throw;
             }
         }
         #endregion
@@ -373,7 +422,8 @@ namespace PC_Check
             {
                 MyAdmin = new WindowsPrincipal(MyIdentity).IsInRole(WindowsBuiltInRole.Administrator);
             }
-            c.LabelResultText = MyAdmin ? gls("ist Administrator") : gls("kein Administrator");
+            if (MyAdmin) { c.LabelResultText = gls("ist Administrator"); }
+            else { c.LabelResultText = gls("kein Administrator"); }
             return GetReverseState(c, MyAdmin);
         }
         #endregion
@@ -384,7 +434,8 @@ namespace PC_Check
         /// </summary>
         private string CheckPathExists(int n, bool MyExists)
         {
-            MyChecks[n].LabelResultText = MyExists ? gl_ExistsDefault : gl_NotExistsDefault;
+            MyChecks[n].LabelResultText = gl_NotExistsDefault;
+            if (MyExists) { MyChecks[n].LabelResultText = gl_ExistsDefault; }
             return GetReverseState(MyChecks[n], MyExists);
         }
 
@@ -408,7 +459,8 @@ namespace PC_Check
                 MyText = MyReader.ReadToEnd();
             }
             bool MyFound = CheckTextMatches(MyText, c.FileContent);
-            c.LabelResultText = MyFound ? gl_ExistsDefault : gl_NotExistsDefault;
+            c.LabelResultText = gl_NotExistsDefault;
+            if (MyFound) { c.LabelResultText = gl_ExistsDefault; }
             return GetReverseState(c, MyFound);
         }
 
@@ -468,16 +520,23 @@ namespace PC_Check
             ServiceController[] MyServices = ServiceController.GetServices();
             try
             {
-                ServiceController MyService = MyServices.FirstOrDefault(s =>
-                    string.Equals(s.ServiceName, MyName, StringComparison.OrdinalIgnoreCase) ||
-                    string.Equals(s.DisplayName, MyName, StringComparison.OrdinalIgnoreCase));
+                ServiceController MyService = null;
+                foreach (ServiceController s in MyServices)
+                {
+                    if (MyService == null && (string.Equals(s.ServiceName, MyName, StringComparison.OrdinalIgnoreCase) ||
+                        string.Equals(s.DisplayName, MyName, StringComparison.OrdinalIgnoreCase)))
+                    {
+                        MyService = s;
+                    }
+                }
                 if (MyService == null)
                 {
                     c.LabelResultText = gl_NotExistsDefault;
                     return GetReverseState(c, false);
                 }
                 bool MyRunning = MyService.Status == ServiceControllerStatus.Running;
-                c.LabelResultText = MyRunning ? gls("gestartet") : gls("nicht gestartet");
+                if (MyRunning) { c.LabelResultText = gls("gestartet"); }
+                else { c.LabelResultText = gls("nicht gestartet"); }
                 return GetReverseState(c, MyRunning);
             }
             finally
@@ -497,7 +556,8 @@ namespace PC_Check
             Process[] MyProcesses = Process.GetProcessesByName(MyName);
             bool MyExists = MyProcesses.Length > 0;
             foreach (Process p in MyProcesses) { p.Dispose(); }
-            c.LabelResultText = MyExists ? gl_ExistsDefault : gl_NotExistsDefault;
+            c.LabelResultText = gl_NotExistsDefault;
+            if (MyExists) { c.LabelResultText = gl_ExistsDefault; }
             return GetReverseState(c, MyExists);
         }
 
@@ -518,7 +578,7 @@ namespace PC_Check
                 p.Dispose();
             }
             List<string> MyPatterns = CheckList(c.WindowTitle, n);
-            List<bool> MyFound = MyPatterns.Select(w => MyTitles.Any(t => CheckWildcardMatch(t, w))).ToList();
+            List<bool> MyFound = CheckWildcardFound(MyPatterns, MyTitles);
             bool MyAll = CheckListResult(n, MyPatterns, MyFound, gls(" --> vorhanden<br>"), gls(" --> fehlt<br>"));
             return GetReverseState(c, MyAll);
         }
@@ -543,10 +603,14 @@ namespace PC_Check
             if (MySeverity == "warnung" || MySeverity == "warning") { MyConditions.Add("Level=3"); }
             if (MySeverity == "fehler" || MySeverity == "error") { MyConditions.Add("(Level=1 or Level=2)"); }
 
-            List<string> MyIds = CheckList(c.EventlogIds, n).Where(s => s != "*").ToList();
+            List<string> MyIds = new List<string>();
+            foreach (string MyId in CheckList(c.EventlogIds, n))
+            {
+                if (MyId != "*") { MyIds.Add("EventID=" + Int32.Parse(MyId)); }
+            }
             if (MyIds.Count > 0)
             {
-                MyConditions.Add("(" + string.Join(" or ", MyIds.Select(s => "EventID=" + Int32.Parse(s))) + ")");
+                MyConditions.Add("(" + string.Join(" or ", MyIds) + ")");
             }
             double MyHours = double.Parse(CheckValue(c.EventlogTimerange, n));
             MyConditions.Add("TimeCreated[timediff(@SystemTime) <= " + ((long)(MyHours * 3600000)).ToString(CultureInfo.InvariantCulture) + "]");
@@ -573,7 +637,8 @@ namespace PC_Check
                 }
             }
             c.ResultDouble = MyCount;
-            c.LabelResultText = MyCount > 0 ? gl_ExistsDefault + " (" + MyCount + ")" : gl_NotExistsDefault;
+            c.LabelResultText = gl_NotExistsDefault;
+            if (MyCount > 0) { c.LabelResultText = gl_ExistsDefault + " (" + MyCount + ")"; }
             return GetReverseState(c, MyCount == 0);
         }
 
@@ -583,20 +648,24 @@ namespace PC_Check
         /// </summary>
         private RegistryKey CheckOpenRegistryKey(string MyPath)
         {
+            string MyHiveName = MyPath.Trim().ToUpper();
+            string MySubKey = "";
             int MyPos = MyPath.IndexOf('\\');
-            string MyHiveName = (MyPos < 0 ? MyPath : MyPath.Substring(0, MyPos)).Trim().ToUpper();
-            string MySubKey = MyPos < 0 ? "" : MyPath.Substring(MyPos + 1).Trim('\\');
-            RegistryHive MyHive;
-            switch (MyHiveName)
+            if (MyPos >= 0)
             {
-                case "HKEY_LOCAL_MACHINE": case "HKLM": MyHive = RegistryHive.LocalMachine; break;
-                case "HKEY_CURRENT_USER": case "HKCU": MyHive = RegistryHive.CurrentUser; break;
-                case "HKEY_CLASSES_ROOT": case "HKCR": MyHive = RegistryHive.ClassesRoot; break;
-                case "HKEY_USERS": case "HKU": MyHive = RegistryHive.Users; break;
-                case "HKEY_CURRENT_CONFIG": case "HKCC": MyHive = RegistryHive.CurrentConfig; break;
-                default: return null;
+                MyHiveName = MyPath.Substring(0, MyPos).Trim().ToUpper();
+                MySubKey = MyPath.Substring(MyPos + 1).Trim('\\');
             }
-            RegistryKey MyBase = RegistryKey.OpenBaseKey(MyHive, gl_Architecture64bit ? RegistryView.Registry64 : RegistryView.Default);
+            RegistryHive MyHive;
+            if (MyHiveName == "HKEY_LOCAL_MACHINE" || MyHiveName == "HKLM") { MyHive = RegistryHive.LocalMachine; }
+            else if (MyHiveName == "HKEY_CURRENT_USER" || MyHiveName == "HKCU") { MyHive = RegistryHive.CurrentUser; }
+            else if (MyHiveName == "HKEY_CLASSES_ROOT" || MyHiveName == "HKCR") { MyHive = RegistryHive.ClassesRoot; }
+            else if (MyHiveName == "HKEY_USERS" || MyHiveName == "HKU") { MyHive = RegistryHive.Users; }
+            else if (MyHiveName == "HKEY_CURRENT_CONFIG" || MyHiveName == "HKCC") { MyHive = RegistryHive.CurrentConfig; }
+            else { return null; }
+            RegistryView MyView = RegistryView.Default;
+            if (gl_Architecture64bit) { MyView = RegistryView.Registry64; }
+            RegistryKey MyBase = RegistryKey.OpenBaseKey(MyHive, MyView);
             if (MySubKey == "") { return MyBase; }
             RegistryKey MyKey = MyBase.OpenSubKey(MySubKey);
             MyBase.Dispose();
@@ -637,7 +706,8 @@ namespace PC_Check
             {
                 MyExists = MyKey != null;
             }
-            c.LabelResultText = MyExists ? gl_ExistsDefault : gl_NotExistsDefault;
+            c.LabelResultText = gl_NotExistsDefault;
+            if (MyExists) { c.LabelResultText = gl_ExistsDefault; }
             return GetReverseState(c, MyExists);
         }
         #endregion
@@ -706,7 +776,8 @@ namespace PC_Check
             }
             resvardetails[n] = string.Join("<br>", MyTitles);
             c.ResultDouble = MyCount;
-            c.LabelResultText = MyCount == 0 ? gl_YesDefault : gl_NoDefault + " (" + MyCount + ")";
+            c.LabelResultText = gl_YesDefault;
+            if (MyCount > 0) { c.LabelResultText = gl_NoDefault + " (" + MyCount + ")"; }
             return GetReverseState(c, MyCount == 0);
         }
         #endregion
@@ -738,9 +809,14 @@ namespace PC_Check
             {
                 DevicesTxt[i] = MyEntries[i][0] + " | " + MyEntries[i][1];
             }
+            List<string> MyDeviceLines = new List<string>();
+            foreach (string MyLine in DevicesTxt)
+            {
+                if (MyLine != null) { MyDeviceLines.Add(MyLine); }
+            }
             try
             {
-                File.WriteAllLines(localresultpath + "\\MyDevices.txt", DevicesTxt.Where(d => d != null), Encoding.Default);
+                File.WriteAllLines(localresultpath + "\\MyDevices.txt", MyDeviceLines, Encoding.Default);
             }
             catch (Exception ex)
             {
@@ -752,13 +828,21 @@ namespace PC_Check
             foreach (string MyDevice in CheckList(c.Devices, n))
             {
                 string MyLow = MyDevice.ToLower();
-                List<string[]> MyMatches = MyEntries.Where(e => e[0].ToLower().Contains(MyLow) || e[1].ToLower().Contains(MyLow)).ToList();
-                string MyProblem = "";
-                if (MyMatches.Count == 0) { MyProblem = gls(": nicht gefunden"); }
-                else if (!MyMatches.Any(e => e[2] == "0"))
+                // error code 0 = working, 22 = deactivated
+                bool MyMatch = false, MyWorking = false, MyDeactivated = false;
+                foreach (string[] e in MyEntries)
                 {
-                    MyProblem = MyMatches.Any(e => e[2] == "22") ? gls(": deaktiviert") : gls(": Installationsproblem");
+                    if (e[0].ToLower().Contains(MyLow) || e[1].ToLower().Contains(MyLow))
+                    {
+                        MyMatch = true;
+                        if (e[2] == "0") { MyWorking = true; }
+                        if (e[2] == "22") { MyDeactivated = true; }
+                    }
                 }
+                string MyProblem = "";
+                if (!MyMatch) { MyProblem = gls(": nicht gefunden"); }
+                else if (!MyWorking && MyDeactivated) { MyProblem = gls(": deaktiviert"); }
+                else if (!MyWorking) { MyProblem = gls(": Installationsproblem"); }
                 if (MyProblem == "") { MyDetails.Append(MyDevice + gls(": --> vorhanden<br>")); }
                 else
                 {
@@ -767,7 +851,8 @@ namespace PC_Check
                 }
             }
             resvardetails[n] = MyDetails.ToString();
-            c.LabelResultText = MyProblems.Count == 0 ? gls("gefunden") : string.Join(", ", MyProblems);
+            c.LabelResultText = gls("gefunden");
+            if (MyProblems.Count > 0) { c.LabelResultText = string.Join(", ", MyProblems); }
             return GetReverseState(c, MyProblems.Count == 0);
         }
 
@@ -788,11 +873,20 @@ namespace PC_Check
             }
             if (MySsids.Count == 0 && MyExitCode != 0)
             {
-                c.LabelResultText = MyOutput.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(l => l.Trim()).FirstOrDefault(l => l != "") ?? "netsh " + MyExitCode;
+                // the first line of netsh's output, e.g. that the WLAN service does not run
+                c.LabelResultText = "netsh " + MyExitCode;
+                foreach (string line in MyOutput.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    if (line.Trim() != "")
+                    {
+                        c.LabelResultText = line.Trim();
+                        break;
+                    }
+                }
                 return "error";
             }
             List<string> MyPatterns = CheckList(c.Wlans, n);
-            List<bool> MyFound = MyPatterns.Select(w => MySsids.Any(s => CheckWildcardMatch(s, w))).ToList();
+            List<bool> MyFound = CheckWildcardFound(MyPatterns, MySsids);
             bool MyAll = CheckListResult(n, MyPatterns, MyFound, gls(" --> vorhanden<br>"), gls(" --> fehlt<br>"));
             return GetReverseState(c, MyAll);
         }
@@ -842,9 +936,12 @@ namespace PC_Check
             }
             if (MyOpened == 0 && MyError != null) { throw MyError; }
 
-            string MyState = MyValid ? gls(" --> vorhanden<br>") : MyFound ? gls(" --> ungültiger Zeitstempel<br>") : gls(" --> fehlt oder abgelaufen<br>");
+            string MyState = gls(" --> fehlt oder abgelaufen<br>");
+            if (MyFound) { MyState = gls(" --> ungültiger Zeitstempel<br>"); }
+            if (MyValid) { MyState = gls(" --> vorhanden<br>"); }
             resvardetails[n] = MyPattern + MyState;
-            c.LabelResultText = MyValid ? gl_ExistsDefault : MyState.Replace(" --> ", "").Replace("<br>", "").Trim();
+            c.LabelResultText = MyState.Replace(" --> ", "").Replace("<br>", "").Trim();
+            if (MyValid) { c.LabelResultText = gl_ExistsDefault; }
             return GetReverseState(c, MyValid);
         }
         #endregion
@@ -860,7 +957,7 @@ namespace PC_Check
             Check c = MyChecks[n];
             int MyPort = Int32.Parse(CheckValue(c.TcpPort, n));
             string[] MyUrls = { CheckValue(c.Url1, n), CheckValue(c.Url2, n), CheckValue(c.Url3, n) };
-            Action<object>[] MyCallbacks = { PortcheckTimerCallback_ic1, PortcheckTimerCallback_ic2, PortcheckTimerCallback_ic3 };
+            ParameterizedThreadStart[] MyCallbacks = { PortcheckTimerCallback_ic1, PortcheckTimerCallback_ic2, PortcheckTimerCallback_ic3 };
             StringBuilder MyDetails = new StringBuilder();
             for (int i = 0; i < 3; i++)
             {
@@ -909,18 +1006,12 @@ namespace PC_Check
         /// for the expected text in its output (see CheckTextMatches). Found is ok, unless Reverse;
         /// the result is the alternate OK or error text (or OK / Fehler). The output is kept for
         /// %output% (the lines found) and %outputcomplete%, and shown in OutputDlgBox with
-        /// ShowUniversalWindow. Runs only where PC-Check.ini allows universal checks.
+        /// ShowUniversalWindow. Where PC-Check.ini does not allow universal checks, ReadConfigFile
+        /// has skipped the section.
         /// </summary>
         private string CheckUniversal(int n)
         {
             Check c = MyChecks[n];
-            if (!gl_UniversalChecksAreAllowed)
-            {
-                if (gl_loglevel > 0) { logg("Universal checks not allowed by .ini"); }
-                c.LabelResultText = gls("<nicht ermittelbar>");
-                return "warn";
-            }
-
             string MyCommand = CheckValue(c.Command, n);
             string MyOutput = "";
             int MyExitCode;
@@ -933,8 +1024,13 @@ namespace PC_Check
             gl_UniversalCheck_Output[n] = CheckMatchedText(MyOutput, c.ExpectedText);
             string MyState = GetReverseState(c, CheckTextMatches(MyOutput, c.ExpectedText));
 
-            string MyText = MyState == "ok" ? c.AlternateOkText : c.AlternateErrorText;
-            if (MyText == null || MyText.Trim() == "") { MyText = MyState == "ok" ? gl_OkDefault : gl_ErrorDefault; }
+            string MyText = c.AlternateErrorText;
+            if (MyState == "ok") { MyText = c.AlternateOkText; }
+            if (MyText == null || MyText.Trim() == "")
+            {
+                MyText = gl_ErrorDefault;
+                if (MyState == "ok") { MyText = gl_OkDefault; }
+            }
             c.LabelResultText = ReplaceVariables(MyText.Trim(), n);
 
             if (c.ShowUniversalWindow)
@@ -949,22 +1045,19 @@ namespace PC_Check
         /// </summary>
         private void CheckShowUniversalOutput(string MyCommand, string MyOutput)
         {
-            Dispatcher.Invoke(new Action(() =>
+            if (dlgOutputDlgBox == null) { dlgOutputDlgBox = new OutputDlgBox(); }
+            try
             {
-                if (dlgOutputDlgBox == null) { dlgOutputDlgBox = new OutputDlgBox(); }
-                try
-                {
-                    dlgOutputDlgBox.Show();
-                }
-                catch (InvalidOperationException)
-                {
-                    // closed by the user: a new box
-                    dlgOutputDlgBox = new OutputDlgBox();
-                    dlgOutputDlgBox.Show();
-                }
-                dlgOutputDlgBox.TextBoxOutput.AppendText("> " + MyCommand + Environment.NewLine + MyOutput.TrimEnd() + Environment.NewLine + Environment.NewLine);
-                dlgOutputDlgBox.TextBoxOutput.ScrollToEnd();
-            }));
+                dlgOutputDlgBox.Show();
+            }
+            catch (InvalidOperationException)
+            {
+                // closed by the user: a new box
+                dlgOutputDlgBox = new OutputDlgBox();
+                dlgOutputDlgBox.Show();
+            }
+            dlgOutputDlgBox.TextBoxOutput.AppendText("> " + MyCommand + Environment.NewLine + MyOutput.TrimEnd() + Environment.NewLine + Environment.NewLine);
+            dlgOutputDlgBox.TextBoxOutput.ScrollToEnd();
         }
         #endregion
     }

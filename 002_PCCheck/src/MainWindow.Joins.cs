@@ -203,7 +203,6 @@ namespace PC_Check
         private void MenuItemSound_Click(object sender, RoutedEventArgs e)
         {
             SoundDlgBox MyDlg = new SoundDlgBox();
-            MyDlg.Title = gls("Töne");
             MyDlg.TextBoxDescription.Text = gls("PC-Check kann Töne erzeugen, um Fehler auch akustisch darzustellen.");
             MyDlg.CheckBoxSound.Content = gls("Töne aktivieren (Strg-S)");
             MyDlg.CheckBoxSuccess.Content = gls("Ton auch bei erfolgreichem Check erzeugen (tiefer Ton)");
@@ -213,7 +212,8 @@ namespace PC_Check
 
             MyDlg.CheckBoxSound.IsChecked = gl_Sound;
             MyDlg.CheckBoxSuccess.IsChecked = gl_SoundOnSuccess;
-            MyDlg.ComboBoxWarning.SelectedIndex = gl_TreatWarningLikeErrorSound ? 1 : 0;
+            MyDlg.ComboBoxWarning.SelectedIndex = 0;
+            if (gl_TreatWarningLikeErrorSound) { MyDlg.ComboBoxWarning.SelectedIndex = 1; }
 
             if (MyDlg.ShowDialog() != true) { return; }
 
@@ -394,7 +394,8 @@ namespace PC_Check
 
         private string YesNo(bool MyValue)
         {
-            return MyValue ? "yes" : "no";
+            if (MyValue) { return "yes"; }
+            return "no";
         }
         #endregion
 

@@ -39,7 +39,9 @@ namespace PC_Check
     public partial class MainWindow : Window
     {
         public string gl_version = "4.1.0.48";
-        public int gl_loglevel = 0;
+        public int gl_loglevel = 0; // loglevel: 0 = nur das Allerwichtigste, 1 = mehr, 2 = sehr viel
+        // 0=default
+        // 1=some logs
         public string gl_Language = "german";
         public bool gl_ForScreenshots = false;
         public bool gl_ForVideo = false;
@@ -200,7 +202,7 @@ namespace PC_Check
         private string gl_NoResponseDefault = "nicht erreichbar";
         private string gl_PercentDefault = "%";
         private bool gl_OldChecksWereDeleted = false;
-        private bool gl_UniversalChecksAreAllowed = true;
+        private bool gl_UniversalChecksAreAllowed = true; // = true -> it's allowed to start universal checks
         private string gl_RescueCurrentSpeedtest_ExplainText = "";
         private string gl_RescueCurrentSpeedtest_ExplainHeadline = "";
         private string gl_RescueCurrentSpeedtest_ExplainLink1Program = "";
@@ -393,7 +395,7 @@ namespace PC_Check
 
             // Optionen.ini in lokalen Ordner lesen:
 
-            OptionenLaden();
+            ReadOptionsIni();
 
             // OS, IP und MAC ermitteln:
             SetOsAndIp();
@@ -519,7 +521,7 @@ namespace PC_Check
                 gl_ShowLines = true;
             }
 
-            // Options are loaded in several passes: OptionenLaden reads the local options first,
+            // Options are loaded in several passes: ReadOptionsIni reads the local options first,
             // then PC-Check.ini from the program folder and then Options.ini, so a value set in a
             // later file overrides one from an earlier file.
             ReadIni("PC-Check.ini");

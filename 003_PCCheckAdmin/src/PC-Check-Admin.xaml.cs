@@ -876,7 +876,6 @@ namespace PC_Check_Admin
         {
             string[] MyFields = MyLine.Split(new string[] { ":|:" }, StringSplitOptions.None);
             if (MyFields.Length < 4) { return; }
-            string Field(int i) { return i < MyFields.Length ? MyFields[i] : ""; }
 
             string MyResult = MyFields[1];
             if (MyFields[0] == "internetconnection")
@@ -895,14 +894,14 @@ namespace PC_Check_Admin
             MyChecks[MyIndex].Type = MyFields[0];
             MyChecks[MyIndex].LabelDescText = MyFields[3];
             MyChecks[MyIndex].LabelResultText = MyResult;
-            MyChecks[MyIndex].ExplainHeadline = Field(4);
-            MyChecks[MyIndex].ExplainText = Field(5);
-            MyChecks[MyIndex].ExplainLink1Text = Field(6);
-            MyChecks[MyIndex].ExplainLink1Program = Field(7);
-            MyChecks[MyIndex].ExplainLink2Text = Field(8);
-            MyChecks[MyIndex].ExplainLink2Program = Field(9);
-            MyChecks[MyIndex].ExplainLink3Text = Field(10);
-            MyChecks[MyIndex].ExplainLink3Program = Field(11);
+            MyChecks[MyIndex].ExplainHeadline = GetField(MyFields, 4);
+            MyChecks[MyIndex].ExplainText = GetField(MyFields, 5);
+            MyChecks[MyIndex].ExplainLink1Text = GetField(MyFields, 6);
+            MyChecks[MyIndex].ExplainLink1Program = GetField(MyFields, 7);
+            MyChecks[MyIndex].ExplainLink2Text = GetField(MyFields, 8);
+            MyChecks[MyIndex].ExplainLink2Program = GetField(MyFields, 9);
+            MyChecks[MyIndex].ExplainLink3Text = GetField(MyFields, 10);
+            MyChecks[MyIndex].ExplainLink3Program = GetField(MyFields, 11);
 
             if (MyIndex == 0)
             {
@@ -945,6 +944,15 @@ namespace PC_Check_Admin
             if (MyFields[2] == "ok") { ShowOKImage(); }
             if (MyFields[2] == "warn") { ShowWarningImage(); }
             if (MyFields[2] == "error") { ShowErrorImage(); }
+        }
+
+        /// <summary>
+        /// Field i of a result line; "" where an older line has fewer fields.
+        /// </summary>
+        private string GetField(string[] MyFields, int i)
+        {
+            if (i < MyFields.Length) { return MyFields[i]; }
+            return "";
         }
 
     }
