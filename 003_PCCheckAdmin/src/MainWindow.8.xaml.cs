@@ -719,6 +719,9 @@ namespace PC_Check_Admin
             Platziere(TextBoxBubbleAdmin2, 1, 2, 15, 14, 200, 110);
             TextBoxBubbleAdmin1.TextWrapping = TextWrapping.Wrap;
             TextBoxBubbleAdmin2.TextWrapping = TextWrapping.Wrap;
+            // Die Blase füllt ihre ganze Fläche, so liegt sie wirklich über den Admin-Buttons
+            ImageBubbleAdmin1.Stretch = Stretch.Fill;
+            ImageBubbleAdmin2.Stretch = Stretch.Fill;
 
             // Fußzeile
             Platziere(RectangleLine2, 2, 0, 0, 0, 340, 1);
