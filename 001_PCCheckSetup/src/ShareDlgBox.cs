@@ -325,6 +325,8 @@ namespace PC_Check_Setup
         /// </summary>
         private void ButtonFreigabeErstellenSpeedtest_Click(object sender, RoutedEventArgs e)
         {
+            if (ThreadCreateSpeedtestFiles != null && ThreadCreateSpeedtestFiles.IsAlive)
+                return;
             LabelGenerating.Visibility = System.Windows.Visibility.Visible;
             ProgressBar1.Visibility = System.Windows.Visibility.Visible;
             ProgressBar1.Value = 0;
