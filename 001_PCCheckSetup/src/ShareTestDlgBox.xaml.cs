@@ -83,9 +83,20 @@ namespace PC_Check_Setup
         {
             LabelStatus.Visibility = Visibility.Visible;
 
-            // A new timer is created on every click without stopping any earlier one, and the test
-            // itself runs only when done is 0. A second click therefore adds another ticking
-            // handler but never retests.
+            // Every click stops any earlier timer, resets the counters and images and creates a new
+            // timer, so the test runs again at its first tick.
+            if (dispatcherTimer != null)
+            {
+                dispatcherTimer.Stop();
+            }
+            done = 0;
+            anzahl_fehler = 0;
+            ImageOK1.Visibility = Visibility.Hidden;
+            ImageError1.Visibility = Visibility.Hidden;
+            ImageOK2.Visibility = Visibility.Hidden;
+            ImageError2.Visibility = Visibility.Hidden;
+            ImageOK3.Visibility = Visibility.Hidden;
+            ImageError3.Visibility = Visibility.Hidden;
             dispatcherTimer = new System.Windows.Threading.DispatcherTimer();
             dispatcherTimer.Tick += new EventHandler(dispatcherTimer_Tick);
             // Test and status run on the UI thread at the first tick, 800 ms after the click,
@@ -162,8 +173,8 @@ namespace PC_Check_Setup
                 LabelStatus.Foreground = Brushes.Red;
             }
 
-            // done only grows, so the tests in the block above never run a second time in this
-            // dialog.
+            // done grows on every tick, so the tests in the block above run only once per click of
+            // Start.
             done++;
         }
 
