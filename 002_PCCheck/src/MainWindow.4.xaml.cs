@@ -21,6 +21,7 @@ namespace PC_Check
     {
         bool gl_SpeedtestRequirementsChecked;
         bool gl_IsMemberOfGroup;
+        HashSet<string> gl_NestedGroupPath = new HashSet<string>();
 
         bool gl_SupportFileAlreadyCopied;
 
@@ -454,7 +455,7 @@ namespace PC_Check
         /// <summary>
         /// Walks the group's direct members recursively. Each member that is itself a group is
         /// searched the same way in the same domain. gl_IsMemberOfGroup is only ever set to true
-        /// here, except in the offline branch. The caller resets it before the first call.
+        /// here. The caller resets it before the first call.
         /// </summary>
         private void GetNestedGroupName(string domain, string groupName)
         {
@@ -485,10 +486,15 @@ namespace PC_Check
                                 if (p is GroupPrincipal)
                                 {
                                     // A nested group is looked up by its SamAccountName, used as a
-                                    // Name identity in the same domain as its parent. The
-                                    // recursion has no guard, so two groups that contain each
-                                    // other recurse without end.
-                                    GetNestedGroupName(domain, theuser);
+                                    // Name identity in the same domain as its parent. A group
+                                    // already on the current lookup path is skipped, so groups
+                                    // that contain each other do not recurse without end.
+                                    string MyGroupKey = domain.Trim().ToLower() + "\\" + theuser.Trim().ToLower();
+                                    if (gl_NestedGroupPath.Add(MyGroupKey))
+                                    {
+                                        GetNestedGroupName(domain, theuser);
+                                        gl_NestedGroupPath.Remove(MyGroupKey);
+                                    }
                                 }
                             }
                         }// if (grp != null)
@@ -504,9 +510,8 @@ namespace PC_Check
                     if (this.gl_loglevel > 0) { logg("Checking offline for domain " + domain + " and group " + groupName); }
                     if (!CheckInCacheFiles(domain, groupName))
                     {
-                        // In the offline branch the flag is overwritten with the cache result,
-                        // even if an earlier nested lookup had already set it to true.
-                        gl_IsMemberOfGroup = false;
+                        // A cache miss leaves the flag as it was, so a membership found by an
+                        // earlier lookup is kept.
                         return;
                     }
                     else
