@@ -429,11 +429,15 @@ namespace PC_Check_Admin
             AktuellerPC = MyComputer;
 
             // Only the first address returned by DNS is used. An unresolvable name or an
-            // unparsable gl_SubnetMask throws out of this method.
-            System.Net.IPAddress MyAdress = System.Net.IPAddress.Parse(System.Net.Dns.GetHostByName(AktuellerPC).AddressList[0].ToString());
-            System.Net.IPAddress MyMask = System.Net.IPAddress.Parse(gl_SubnetMask);
+            // unparsable gl_SubnetMask stops the wake-up without a message.
+            try
+            {
+                System.Net.IPAddress MyAdress = System.Net.IPAddress.Parse(System.Net.Dns.GetHostByName(AktuellerPC).AddressList[0].ToString());
+                System.Net.IPAddress MyMask = System.Net.IPAddress.Parse(gl_SubnetMask);
             
-            mybroadcast = GetBroadcastAddress(MyAdress, MyMask).ToString();
+                mybroadcast = GetBroadcastAddress(MyAdress, MyMask).ToString();
+            }
+            catch (Exception) { return; }
 
             // Only hex digits and ':', '-', '.' are allowed in the MAC address, and only word
             // characters, '.' and '-' in the host name. Both end up inside a cmd.exe command line,
