@@ -365,8 +365,8 @@ namespace PcCheckDesigner
 
         /// <summary>
         /// Returns the text after the first '=' when the part before it matches value1, ignoring
-        /// case and outer blanks; otherwise returns oldvalue. The value itself is not trimmed, so
-        /// "button1text = Start" yields " Start" with a leading blank. A line starting with '='
+        /// case and outer blanks; otherwise returns oldvalue. The value itself is trimmed, so
+        /// "button1text = Start" yields "Start" without a leading blank. A line starting with '='
         /// (index 0) never matches.
         /// </summary>
         private string GetIniLine(string line1, string value1, string oldvalue)
@@ -377,7 +377,7 @@ namespace PcCheckDesigner
             lastequal = line1.IndexOf("=");
             if ((lastequal > 0) && ((line1.Substring(0, lastequal)).Trim().ToLower() == value1.ToLower()))
             {
-                myvalue = line1.Substring(lastequal + 1);
+                myvalue = line1.Substring(lastequal + 1).Trim();
             }
 
             return myvalue;
@@ -385,8 +385,8 @@ namespace PcCheckDesigner
 
         /// <summary>
         /// Splits a command line into its program part. A line starting with a quote returns the
-        /// greedy match from the first to the last quote, quotes included, so "\"C:\\a b\\x.exe\"
-        /// \"arg\"" returns the whole text up to the final quote. Otherwise the program part ends
+        /// first quoted part, quotes included, so "\"C:\\a b\\x.exe\"
+        /// \"arg\"" returns only the quoted program path. Otherwise the program part ends
         /// at the first blank; with no blank the whole string is returned.
         /// </summary>
         private string GetProgramPart(string MyString)
@@ -396,9 +396,10 @@ namespace PcCheckDesigner
             if (MyString.TrimStart().StartsWith(@""""))
             {
 
-                foreach (Match MyMatch in Regex.Matches(MyString, @""".*"""))
+                foreach (Match MyMatch in Regex.Matches(MyString, @""".*?"""))
                 {
                     MyProgram = MyMatch.ToString();
+                    break;
                 }
             }
             else
@@ -592,9 +593,16 @@ namespace PcCheckDesigner
             myargument = this.GetProgramPart(myprogram);
             restofthings = myprogram.Replace(myargument, "");
 
-            // Process.Start throws if the program cannot be found or the setting is empty; nothing
-            // here catches it.
-            Process.Start(myargument, restofthings);
+            // Process.Start throws if the program cannot be found or the setting is empty; the
+            // message is shown instead.
+            try
+            {
+                Process.Start(myargument, restofthings);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
 
@@ -611,7 +619,14 @@ namespace PcCheckDesigner
             myargument = this.GetProgramPart(myprogram);
             restofthings = myprogram.Replace(myargument, "");
 
-            Process.Start(myargument, restofthings);
+            try
+            {
+                Process.Start(myargument, restofthings);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         private void Button3_Click(object sender, RoutedEventArgs e)
@@ -624,7 +639,14 @@ namespace PcCheckDesigner
             myargument = this.GetProgramPart(myprogram);
             restofthings = myprogram.Replace(myargument, "");
 
-            Process.Start(myargument, restofthings);
+            try
+            {
+                Process.Start(myargument, restofthings);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         private void Button4_Click(object sender, RoutedEventArgs e)
@@ -637,7 +659,14 @@ namespace PcCheckDesigner
             myargument = this.GetProgramPart(myprogram);
             restofthings = myprogram.Replace(myargument, "");
 
-            Process.Start(myargument, restofthings);
+            try
+            {
+                Process.Start(myargument, restofthings);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         private void Button5_Click(object sender, RoutedEventArgs e)
@@ -650,7 +679,14 @@ namespace PcCheckDesigner
             myargument = this.GetProgramPart(myprogram);
             restofthings = myprogram.Replace(myargument, "");
 
-            Process.Start(myargument, restofthings);
+            try
+            {
+                Process.Start(myargument, restofthings);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
 
