@@ -440,10 +440,14 @@ namespace PcCheckDesigner
                         // a message, and the rest of the file is not read.
                         gl_CheckCount = gl_CheckCount + 1;
                         MyChecks[gl_CheckCount].Type = GetCheckTypeFromLine(i);
+                        Reverse = "";
+                        WarningValue = "";
+                        ErrorValue = "";
                         // A networkspeedtest header sends the lines after it to slot 0 instead of
                         // to the check slot it just took.
                         if (MyChecks[gl_CheckCount].Type == "networkspeedtest")
                         {
+                            MyChecks[0].LargeWindow = false;
                             EndFlag = true;
                             CheckFlag = false;
                         }
@@ -518,9 +522,9 @@ namespace PcCheckDesigner
 
                             ShowUniversalWindow = GetLine(i, "showuniversalwindow", ShowUniversalWindow);
 
-                            // Reverse, ShowUniversalWindow, WarningValue and ErrorValue are not
-                            // reset between checks. A value read for one check is applied again to
-                            // every later check in the file, until that key appears again.
+                            // ShowUniversalWindow is not reset between checks. A value read for one
+                            // check is applied again to every later check in the file, until that
+                            // key appears again.
                             Reverse = GetLine(i, "reverse", Reverse);
                             WarningValue = GetLine(i, "warning", WarningValue);
                             ErrorValue = GetLine(i, "error", ErrorValue);
@@ -602,9 +606,8 @@ namespace PcCheckDesigner
                             MyChecks[0].ExplainLink2Program = GetLine(i, "explainlink2program", MyChecks[0].ExplainLink2Program);
                             MyChecks[0].ExplainLink3Program = GetLine(i, "explainlink3program", MyChecks[0].ExplainLink3Program);
 
-                            // Slot 0 is reset to false on every line of its section, and only a
+                            // Slot 0 is reset to false at its section header, and only a
                             // "largewindow" line read as "true" sets it.
-                            MyChecks[0].LargeWindow = false;
                             LargeWindow = GetLine(i, "largewindow", LargeWindow); // LargeWindow =  true, no 
 
                             if (LargeWindow.Trim().ToLower() == "true")
