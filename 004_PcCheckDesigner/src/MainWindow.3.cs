@@ -108,6 +108,11 @@ namespace PcCheckDesigner
 			MyChecks[z].WindowTitle = null;
 			MyChecks[z].Wlans = null;
 			MyChecks[z].Certificates = null;
+			MyChecks[z].RegistryKey = null;
+			MyChecks[z].RegistryAttribute = null;
+			MyChecks[z].RegistryExpected = null;
+			MyChecks[z].Filename = null;
+			MyChecks[z].Foldername = null;
 			MyChecks[z].AlwaysShowExplainButton = false;
 			MyChecks[z].LargeWindow = false;
 		}
