@@ -249,25 +249,28 @@ namespace PcCheckDesigner
                 }
                 // *****************************
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                msg(ex.Message);
+                return false;
             }
 
             // The reload from the share happens only after a manual save. The flag is cleared
             // afterwards, so the automatic saves after add, delete and swap do not reload.
             if (gl_SavedManually) Einlesen();
             gl_SavedManually = false;
-            // A failed write or delete is swallowed above and still returns true. False comes only
-            // from the write-access, pending-delete and order guards.
+            // A failed write or delete is reported above and returns false, as do the
+            // write-access, pending-delete and order guards.
             return true;
         }
         // *****************
         public bool isInteger(string val)
         {
-            double result;
+            int result;
             // NumberStyles.Integer allows a leading sign and surrounding white space, but no
-            // decimal or group separator. Examples: " 42 " and "-7" pass; "4.2" and "" fail.
-            return double.TryParse(val, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.CurrentCulture, out result);
+            // decimal or group separator. Examples: " 42 " and "-7" pass; "4.2", "" and a number
+            // too large for an int fail, so the int.Parse calls after it cannot overflow.
+            return int.TryParse(val, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.CurrentCulture, out result);
         }
         // *****************
         private void ButtonNew_Click(object sender, RoutedEventArgs e)
