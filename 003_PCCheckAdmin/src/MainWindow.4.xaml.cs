@@ -225,9 +225,9 @@ namespace PC_Check_Admin
                 // Button1Text = Ping" matches "button1text".
                 if (line1.Substring(0, ipos).Trim().ToLower() == value1.ToLower())
                 {
-                    // The value is returned untrimmed, so "button1text= Ping" yields " Ping".
-                    // Callers that compare values trim them themselves.
-                    sretval = line1.Substring(ipos + 1);
+                    // The value is returned trimmed, so "button1program = ping.exe" yields
+                    // "ping.exe" and its program part is found.
+                    sretval = line1.Substring(ipos + 1).Trim();
                 }
             }
 
@@ -237,15 +237,15 @@ namespace PC_Check_Admin
         public string GetProgramPart(string MyString)
         {
             string myresult = MyString;
-            // A quoted program path is kept with its quotes. The pattern ".*" is greedy, so the
-            // match runs from the first to the last quote on the line. For example,
-            // "\"C:\Tools\x.exe\" /s pc1" gives "\"C:\Tools\x.exe\"". If the arguments also
-            // contain quotes, the match reaches into them.
+            // A quoted program path is kept with its quotes. Only the first quoted part is
+            // taken, so for "\"C:\Tools\x.exe\" \"pc1\"" the result is "\"C:\Tools\x.exe\"" and the
+            // quoted argument stays out of it.
             if (MyString.TrimStart().StartsWith("\""))
             {
-                foreach (Match s in Regex.Matches(MyString, "\".*\""))
+                foreach (Match s in Regex.Matches(MyString, "\".*?\""))
                 {
                     myresult = s.ToString();
+                    break;
                 }
             }
             else
