@@ -227,6 +227,9 @@ namespace PC_Check
                             gl_CheckCount = gl_CheckCount + 1;
                             MyChecks[gl_CheckCount].Type = GetCheckTypeFromLine(line);
                             ClearCheckValues();
+                            myreverse = "";
+                            MyWarning = "";
+                            MyError = "";
 
                             // The speed test is not counted as a check. Its slot is given back,
                             // and its key lines are written into MyChecks[0] only when
@@ -310,15 +313,13 @@ namespace PC_Check
 
                             MyExplainButtonAllways = GetLine(line, "alwaysshowexplainbutton", MyExplainButtonAllways);
                             MyExplainWindowLarge = GetLine(line, "largewindow", MyExplainWindowLarge);
-                            // MyShowUniversalWindow and myreverse are declared outside the loop
-                            // and never reset between checks. A "true" from one section carries
-                            // over to the following checks unless a section sets it to "false".
+                            // MyShowUniversalWindow is declared outside the loop and never reset
+                            // between checks. A "true" from one section carries over to the
+                            // following checks unless a section sets it to "false".
                             MyShowUniversalWindow = GetLine(line, "showuniversalwindow", MyShowUniversalWindow);
                             myreverse = GetLine(line, "reverse", myreverse);
 
 
-                            // MyWarning and MyError also carry over, so a check with no
-                            // warning/error line inherits the previous check's thresholds.
                             MyWarning = GetLine(line, "warning", MyWarning);
                             MyError = GetLine(line, "error", MyError);
 
