@@ -23,7 +23,7 @@ namespace PC_Check_Admin
         private void Button4_Click(object sender, RoutedEventArgs e)
         {
             string program = "";
-            program = (string)gl_Button4Program;
+            program = gl_Button4Program;
             string mystandardprogram = program;
             string mystandardargs = "";
             string mycomputer = gl_SelectedComputer;
@@ -76,7 +76,7 @@ namespace PC_Check_Admin
         private void Button4Addon_Click(object sender, RoutedEventArgs e)
         {
             string program = "";
-            program = (string)gl_Button4Program;
+            program = gl_Button4Program;
             string mystandardprogram = program;
             string mystandardargs = "";
 
@@ -147,7 +147,7 @@ namespace PC_Check_Admin
         private void Button5_Click(object sender, RoutedEventArgs e)
         {
             string program = "";
-            program = (string)gl_Button5Program;
+            program = gl_Button5Program;
             string mystandardprogram = program;
             string mystandardargs = "";
             string mycomputer = gl_SelectedComputer;
@@ -188,7 +188,7 @@ namespace PC_Check_Admin
         private void Button5Addon_Click(object sender, RoutedEventArgs e)
         {
             string program = "";
-            program = (string)gl_Button5Program;
+            program = gl_Button5Program;
             string mystandardprogram = program;
             string mystandardargs = "";
 
@@ -254,7 +254,7 @@ namespace PC_Check_Admin
         private void Button6_Click(object sender, RoutedEventArgs e)
         {
             string program = "";
-            program = (string)gl_Button6Program;
+            program = gl_Button6Program;
             string mystandardprogram = program;
             string mystandardargs = "";
             string mycomputer = gl_SelectedComputer;
@@ -296,7 +296,7 @@ namespace PC_Check_Admin
         private void Button6Addon_Click(object sender, RoutedEventArgs e)
         {
             string program = "";
-            program = (string)gl_Button6Program;
+            program = gl_Button6Program;
             string mystandardprogram = program;
             string mystandardargs = "";
 

@@ -509,9 +509,9 @@ namespace PC_Check_Admin
 
             foreach (PcData pd in ListViewPC.SelectedItems)
             {
-                as_hostname = (string)pd.Hostname;
-                as_username = (string)pd.Username;
-                as_datum = (string)pd.Date;
+                as_hostname = pd.Hostname;
+                as_username = pd.Username;
+                as_datum = pd.Date;
             }
 
             _PcCollection.Clear();
@@ -664,9 +664,9 @@ namespace PC_Check_Admin
 
             foreach (PcData pd in ListViewPC.SelectedItems)
             {
-                selected_hostname = (string)pd.Hostname;
-                selected_username = (string)pd.Username;
-                selected_datum    = (string)pd.Date;
+                selected_hostname = pd.Hostname;
+                selected_username = pd.Username;
+                selected_datum    = pd.Date;
             }
 
             TextBoxComputer.Text = selected_hostname;
@@ -814,7 +814,7 @@ namespace PC_Check_Admin
 
             TextBoxSpeedtestDownload.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#FF0072C6");
             TextBoxSpeedtestUpload.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#FF0072C6");
-            if (TextBoxSpeedtestDownload.Text.ToString() == "")
+            if (TextBoxSpeedtestDownload.Text == "")
             {
                 ButtonSpeedtestWhat.IsEnabled = false;
                 TextBoxSpeedtestDownload.Text = gls("keine Daten");
@@ -824,7 +824,7 @@ namespace PC_Check_Admin
             {
                 ButtonSpeedtestWhat.IsEnabled = true;
             }
-            if (TextBoxSpeedtestUpload.Text.ToString() == "")
+            if (TextBoxSpeedtestUpload.Text == "")
             {
                 TextBoxSpeedtestUpload.Text = gls("keine Daten");
                 TextBoxSpeedtestUpload.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#770072C6");
