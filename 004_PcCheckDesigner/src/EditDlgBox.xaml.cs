@@ -1698,18 +1698,18 @@ namespace PcCheckDesigner
             // parsed.
             MyText = MyText.Replace("\\r", "\r");
 
-            Thickness currentXaml = MyImage.Margin;
+            Thickness myMargin = MyImage.Margin;
 
             // The box opens 20 px right of and 20 px below the icon. If it would run past the
             // window edge, it is pinned to the right instead. For example, with the window 720 px
             // wide and the box 420 px wide, the left edge becomes 720 - 420 - 18 = 282.
-            double myLeft = currentXaml.Left + 20;
+            double myLeft = myMargin.Left + 20;
             if (myLeft + RichTextBoxInfo.Width > this.Width)
             {
                 myLeft = ((double)this.Width) - RichTextBoxInfo.Width - 18;
             }
 
-            RichTextBoxInfo.Margin = new Thickness(myLeft, currentXaml.Top + 20, 0, 0);
+            RichTextBoxInfo.Margin = new Thickness(myLeft, myMargin.Top + 20, 0, 0);
             RichTextBoxInfo.Visibility = Visibility.Visible;
 
             // Old content is cleared first, because Selection.Load inserts at the selection rather

@@ -557,9 +557,9 @@ namespace PcCheckDesigner
         /// </summary>
         private void CreateContextMenu()
         {
-            System.Windows.Controls.ContextMenu xxMainContextMenu = new System.Windows.Controls.ContextMenu();
+            System.Windows.Controls.ContextMenu MainContextMenu = new System.Windows.Controls.ContextMenu();
 
-            ListViewPC.ContextMenu = xxMainContextMenu;
+            ListViewPC.ContextMenu = MainContextMenu;
 
             // Menü-Einträge
             //****************************
@@ -567,7 +567,7 @@ namespace PcCheckDesigner
             MyMenuItemIvd.Header = gls("Konfiguration testen");
             MyMenuItemIvd.Name = "ShortcutIVD";
             MyMenuItemIvd.Click += ConfigContextMenuItem_Click;
-            xxMainContextMenu.Items.Add(MyMenuItemIvd);
+            MainContextMenu.Items.Add(MyMenuItemIvd);
 
         }
 

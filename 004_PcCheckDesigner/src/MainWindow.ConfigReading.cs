@@ -379,7 +379,7 @@ namespace PcCheckDesigner
             string ErrorValue = "";
             string scope = ""; // temp, new
             string networkspeedtest = "";
-            string progValue = "";
+            string CountVal = "";
             string scriptsshowwindow = "";
 
 
@@ -412,7 +412,7 @@ namespace PcCheckDesigner
                     scope = GetLine(i, "scope", scope);
                     networkspeedtest = GetLineWithEqual(i, "networkspeedtest", networkspeedtest);
 
-                    progValue = GetLineWithEqual(i, "count", progValue);
+                    CountVal = GetLineWithEqual(i, "count", CountVal);
 
                     gl_UserButton1Text = GetLineWithEqual(i, "userbutton1text", gl_UserButton1Text); // global userbuttons
                     gl_UserButton1Program = GetLineWithEqual(i, "userbutton1program", gl_UserButton1Program);
@@ -653,9 +653,9 @@ namespace PcCheckDesigner
                 gl_order = 999;
             }
 
-            if (isInteger(progValue.Trim()))
+            if (isInteger(CountVal.Trim()))
             {
-                gl_Count = int.Parse(progValue);
+                gl_Count = int.Parse(CountVal);
             }
             else
             {

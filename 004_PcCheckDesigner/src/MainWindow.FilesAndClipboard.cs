@@ -274,11 +274,10 @@ namespace PcCheckDesigner
 
         private void WriteWindowSize()
         {
-            // The names are swapped: h holds the width and w the height. The file order is width,
-            // height, left, top, and ReadWindowSize reads it in that same order, so both sides
-            // must change together.
-            double h = this.Width;
-            double w = this.Height;
+            // The file order is width, height, left, top, and ReadWindowSize reads it in that same
+            // order, so both sides must change together.
+            double WindowWidth = this.Width;
+            double WindowHeight = this.Height;
             double left = this.Left;
             double top = this.Top;
 
@@ -288,8 +287,8 @@ namespace PcCheckDesigner
                 // keeps their own window position.
                 StreamWriter MyStreamWriter = new StreamWriter(gl_LocalConfigShare + "\\PC-Check-Designer-WindowSize.txt", false, Encoding.Default);
 
-                MyStreamWriter.WriteLine(h.ToString());
-                MyStreamWriter.WriteLine(w.ToString());
+                MyStreamWriter.WriteLine(WindowWidth.ToString());
+                MyStreamWriter.WriteLine(WindowHeight.ToString());
                 MyStreamWriter.WriteLine(left.ToString());
                 MyStreamWriter.WriteLine(top.ToString());
                 MyStreamWriter.Close();
@@ -302,8 +301,8 @@ namespace PcCheckDesigner
 
         private void ReadWindowSize()
         {
-            double h = 0;
-            double w = 0;
+            double WindowWidth = 0;
+            double WindowHeight = 0;
             double left = 0;
             double top = 0;
 
@@ -315,8 +314,8 @@ namespace PcCheckDesigner
 
                 // double.Parse uses the current culture, as did ToString when writing, so the file
                 // is only read back correctly under the same number format.
-                h = double.Parse(MyStreamReader.ReadLine());
-                w = double.Parse(MyStreamReader.ReadLine());
+                WindowWidth = double.Parse(MyStreamReader.ReadLine());
+                WindowHeight = double.Parse(MyStreamReader.ReadLine());
                 left = double.Parse(MyStreamReader.ReadLine());
                 top = double.Parse(MyStreamReader.ReadLine());
 
@@ -336,8 +335,8 @@ namespace PcCheckDesigner
                         top = 0;
                 }
 
-                this.Width = h;
-                this.Height = w;
+                this.Width = WindowWidth;
+                this.Height = WindowHeight;
                 this.Left = left;
                 this.Top = top;
             }

@@ -694,7 +694,7 @@ namespace PcCheckDesigner
         private void SortClickListViewPC(object sender, RoutedEventArgs e)
         {
             GridViewColumnHeader column = sender as GridViewColumnHeader;
-            string armSearch = column.Tag as string;
+            string sortBy = column.Tag as string;
 
             // Only one sort column is active at a time. The old arrow adorner is removed and the
             // old sort key cleared before the new one is added, so sorts never stack into a
@@ -717,7 +717,7 @@ namespace PcCheckDesigner
             // fixed when it is constructed.
             _CurAdorner = new SortAdorner(_CurSortCol, newDir);
             AdornerLayer.GetAdornerLayer(_CurSortCol).Add(_CurAdorner);
-            ListViewPC.Items.SortDescriptions.Add(new SortDescription(armSearch, newDir));
+            ListViewPC.Items.SortDescriptions.Add(new SortDescription(sortBy, newDir));
         }
 
         /// <summary>

@@ -169,20 +169,20 @@
          }
          private void ShowHtmlManual()
          {
-             string szTest = "";
-             szTest = myMainWindow.owndir.Replace("\\", "/");
-             szTest = szTest.Replace(" ", "%20");
-             szTest = "file:///" + szTest + "\\Manual\\PC-Check-Manual.htm#commandline";
+             string myUrl = "";
+             myUrl = myMainWindow.owndir.Replace("\\", "/");
+             myUrl = myUrl.Replace(" ", "%20");
+             myUrl = "file:///" + myUrl + "\\Manual\\PC-Check-Manual.htm#commandline";
              try
              {
                 // Each browser is tried in turn, since Process.Start throws when one is not found.
-                System.Diagnostics.Process.Start("firefox", szTest);
+                System.Diagnostics.Process.Start("firefox", myUrl);
              }
              catch (Exception ex)
              {
                 try 
                 {
-                   System.Diagnostics.Process.Start("chrome", szTest);
+                   System.Diagnostics.Process.Start("chrome", myUrl);
                 }
                 catch (Exception ex2)
                 {
