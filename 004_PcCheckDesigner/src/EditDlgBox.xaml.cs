@@ -1693,7 +1693,7 @@ namespace PcCheckDesigner
         {
             // The height is 20 px per line, so a call with 7 lines gives a 140 px box. Callers
             // choose the line count to fit their text.
-            RichTextBoxInfo.Height = (double)(MyLines * 20);
+            RichTextBoxInfo.Height = MyLines * 20;
             // A literal backslash-r in the text becomes a real carriage return before the RTF is
             // parsed.
             MyText = MyText.Replace("\\r", "\r");
@@ -1706,7 +1706,7 @@ namespace PcCheckDesigner
             double myLeft = myMargin.Left + 20;
             if (myLeft + RichTextBoxInfo.Width > this.Width)
             {
-                myLeft = ((double)this.Width) - RichTextBoxInfo.Width - 18;
+                myLeft = this.Width - RichTextBoxInfo.Width - 18;
             }
 
             RichTextBoxInfo.Margin = new Thickness(myLeft, myMargin.Top + 20, 0, 0);

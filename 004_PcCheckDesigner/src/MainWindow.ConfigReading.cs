@@ -52,7 +52,7 @@ namespace PcCheckDesigner
                 {
                     string Aktive = "";
                     // aktive Zeile suchen
-                    StreamReader Dat = new StreamReader(Datei.ToString(), Encoding.Default);
+                    StreamReader Dat = new StreamReader(Datei, Encoding.Default);
                     while (Dat.Peek() != -1)
                     {
                         Zeile = Dat.ReadLine();
@@ -90,8 +90,8 @@ namespace PcCheckDesigner
 
                     // den reinen Namen der Datei holen, ohne den Pfad
                     int pos;
-                    pos = Datei.ToString().LastIndexOf("\\");
-                    string Name = Datei.ToString().Substring(pos + 1);
+                    pos = Datei.LastIndexOf("\\");
+                    string Name = Datei.Substring(pos + 1);
 
                     if (Name.EndsWith(".cfg"))
                         Name = Name.Substring(0, Name.Length - 4);

@@ -39,7 +39,7 @@ namespace PcCheckDesigner
             gl_active = false; if (CheckBoxActive.IsChecked == true) gl_active = true;
             gl_scope = "";
             // gl_scope_value keeps the raw text for every scope kind, including "always".
-            gl_scope_value = TextBoxScope.Text.ToString();
+            gl_scope_value = TextBoxScope.Text;
             // The branches are independent ifs, so the last matching prefix wins. If none matches,
             // gl_scope stays empty and "scope:" is written with no value. The combo text is
             // lowered but the gls result is not, so a translation only matches when gls returns
@@ -426,14 +426,13 @@ namespace PcCheckDesigner
         /// </summary>
         private bool DeleteYesNo(int MyNr)
         {
-            bool MyBool = false;
             if (gl_NoNetworkBlockade) return false;
             if (System.Windows.MessageBox.Show(gls("Check '") + MyChecks[MyNr].LabelDescText 
                                               + gls("' löschen?"), gls("Löschen bestätigen"), MessageBoxButton.YesNo) == MessageBoxResult.Yes)
             {
                 return true;
             }
-            return MyBool;
+            return false;
         }
 
         /// <summary>

@@ -11,7 +11,7 @@
          public MainWindow myMainWindow = (MainWindow)(Application.Current.MainWindow);
          public ShortcutDlgBox(string MyFile, string MyExtension)
          {
-             this.Owner = (Window)Application.Current.MainWindow;
+             this.Owner = Application.Current.MainWindow;
              this.InitializeComponent();
              gl_configfilename = MyFile;
              gl_configextension = MyExtension;
