@@ -25,9 +25,8 @@ namespace PC_Check
             // link handlers never see null. Tooltips show the program line after variable
             // replacement, matching what a click would start.
             this.InitializeComponent(); if (MyTitle == null) MyTitle = ""; if (MyText == null) MyText = ""; if (MyExplainLink1Text == null) MyExplainLink1Text = ""; if (MyExplainLink1Program == null) MyExplainLink1Program = ""; if (MyExplainLink2Text == null) MyExplainLink2Text = ""; if (MyExplainLink2Program == null) MyExplainLink2Program = "";if (MyExplainLink3Text == null) MyExplainLink3Text = ""; if (MyExplainLink3Program == null) MyExplainLink3Program = ""; ExplainLink1.ToolTip = myMainWindow.ReplaceVariables(MyExplainLink1Program, currentnumber); ExplainLink2.ToolTip = myMainWindow.ReplaceVariables(MyExplainLink2Program, currentnumber); ExplainLink3.ToolTip = myMainWindow.ReplaceVariables(MyExplainLink3Program, currentnumber);
-            // LargeWindow is compared through its string form, so this only takes effect when it
-            // prints exactly "True"; the size then grows from the XAML 640x450 to 800x580.
-            if (myMainWindow.MyChecks[currentnumber].LargeWindow.ToString() == "True")
+            // With LargeWindow set, the size grows from the XAML 640x450 to 800x580.
+            if (myMainWindow.MyChecks[currentnumber].LargeWindow)
             {this.Height = 580; this.Width = 800;}
 			gl_MyExplainLink1Text = MyExplainLink1Text; gl_MyExplainLink1Program = myMainWindow.ReplaceVariables(MyExplainLink1Program, currentnumber);
 			gl_MyExplainLink2Text = MyExplainLink2Text; gl_MyExplainLink2Program = myMainWindow.ReplaceVariables(MyExplainLink2Program, currentnumber);
@@ -62,7 +61,7 @@ namespace PC_Check
 			try
 			{
 				// The explanation is written to a file in gl_SpeedtestLocalPath and then loaded by
-				// URI on line 66, so the file must be complete and closed before navigation. If
+				// URI below, so the file must be complete and closed before navigation. If
 				// writing fails, only the message is shown and the browser still loads whatever
 				// ExplainText.htm was left there before.
 				var writer = new StreamWriter(myMainWindow.gl_SpeedtestLocalPath + "\\ExplainText.htm", false, Encoding.Default);

@@ -625,7 +625,7 @@ namespace PC_Check
                     return ls_Return;
                 }
                 
-                // This key and the one at 617 differ only in trailing spaces. Each is needed so
+                // This key and the one further down differ only in trailing spaces. Each is needed so
                 // that both the padded and the unpadded caller text get translated.
                 if (ToTranslate == "Der Netzwerk-Speedtest ermittelt normalerweise die Netzwerk-Geschwindigkeit zwischen diesem Computer und Ihrem Fileserver. In diesem Fall wurde allerdings nur ein lokaler Speedtest durchgeführt. Dadurch können die Werte extrem hoch sein.                      ") {
                     ls_Return = "The network speed test normally determines the network speed between this computer and your file server. In this case, however, only a local speed test was performed. As a result, the values can be extremely high.                      ";
@@ -1114,7 +1114,7 @@ namespace PC_Check
                     return ls_Return;
                 }
                 
-                // The space before the closing "||" is part of the key, and the bare form at 1038
+                // The space before the closing "||" is part of the key, and the bare form below
                 // also ends in a space. The caller's class name evidently carries that trailing
                 // space, and it must match exactly.
                 if (ToTranslate == "||Bluetooth ||") {

@@ -497,7 +497,7 @@ namespace PC_Check
 
                 if (gl_loglevel >= 1)
                 {
-                    logg("IP address is: " + ipaddress.ToString());
+                    logg("IP address is: " + ipaddress);
                 }
 
                 

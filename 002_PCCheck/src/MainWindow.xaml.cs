@@ -254,10 +254,10 @@ namespace PC_Check
             ContextMenuErstellen();
 
 // Timer um Updates an GUI-Elementen dynamisch darzustellen
-            System.Windows.Threading.DispatcherTimer dispatcherTimerForScreenshots = new System.Windows.Threading.DispatcherTimer();
-            dispatcherTimerForScreenshots.Tick += new EventHandler(dispatcherTimer1_Tick);
-            dispatcherTimerForScreenshots.Interval = new TimeSpan(0, 0, 0, 0, 500);
-            dispatcherTimerForScreenshots.Start();
+            System.Windows.Threading.DispatcherTimer dispatcherTimer1 = new System.Windows.Threading.DispatcherTimer();
+            dispatcherTimer1.Tick += new EventHandler(dispatcherTimer1_Tick);
+            dispatcherTimer1.Interval = new TimeSpan(0, 0, 0, 0, 500);
+            dispatcherTimer1.Start();
 
             string[] args = App.mArgs;
 
