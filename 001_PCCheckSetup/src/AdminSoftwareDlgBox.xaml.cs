@@ -338,14 +338,14 @@ namespace PC_Check_Setup
         }
 
         /// <summary>
-        /// Copies with overwrite and ignores every failure, for example a missing source, an empty
-        /// or unreachable share, or missing rights.
+        /// Copies only where the target is missing and ignores every failure, for example an
+        /// existing target, a missing source, an empty or unreachable share, or missing rights.
         /// </summary>
         private void CopyFileQuiet(string sourceFile, string targetFile)
         {
             try
             {
-                File.Copy(sourceFile, targetFile, true);
+                File.Copy(sourceFile, targetFile, false);
             }
             catch (Exception)
             {

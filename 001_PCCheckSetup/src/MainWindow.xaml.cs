@@ -158,11 +158,15 @@ namespace PC_Check_Setup {
             }
 
             // The three UNC paths are rebuilt as \\computer\share even when the dialog was
-            // cancelled. They then hold whatever the text boxes contain at that moment, and
-            // Button2Durchfuehren_Click reads these fields later.
-            gl_ConfigShare      = "\\\\" + lDlg_ShareDlgBox.TextBoxComputer.Text + "\\" + lDlg_ShareDlgBox.TextBoxShare.Text;
-            gl_ResultShare      = "\\\\" + lDlg_ShareDlgBox.TextBoxComputer.Text + "\\" + lDlg_ShareDlgBox.TextBoxShare2.Text;
-            gl_SpeedtestShare   = "\\\\" + lDlg_ShareDlgBox.TextBoxComputer.Text + "\\" + lDlg_ShareDlgBox.TextBoxShare3.Text;
+            // cancelled, but only from a non-blank, trimmed computer name; otherwise they keep
+            // their values. Button2Durchfuehren_Click reads these fields later.
+            string lStr_Computer = lDlg_ShareDlgBox.TextBoxComputer.Text.Trim();
+            if (lStr_Computer != "")
+            {
+                gl_ConfigShare      = "\\\\" + lStr_Computer + "\\" + lDlg_ShareDlgBox.TextBoxShare.Text;
+                gl_ResultShare      = "\\\\" + lStr_Computer + "\\" + lDlg_ShareDlgBox.TextBoxShare2.Text;
+                gl_SpeedtestShare   = "\\\\" + lStr_Computer + "\\" + lDlg_ShareDlgBox.TextBoxShare3.Text;
+            }
         }
 
 
@@ -197,7 +201,7 @@ namespace PC_Check_Setup {
             {
                 return;
             }
-            lStr_ComputerName = lDlg_UniversalDlgBox.TextBoxInput.Text;
+            lStr_ComputerName = lDlg_UniversalDlgBox.TextBoxInput.Text.Trim();
 
 
             // This builds the optional MSI public properties in the fixed order config, result,
