@@ -20,8 +20,8 @@ namespace PC_Check_Admin
             TextBoxUser.Text = MyUser;
             if (MyDisableComputerTextBox == true)
             {
-                // A disabled box is cleared so that ButtonOK_Click passes an empty value to the
-                // main window instead of the name given by the caller.
+                // A disabled box is cleared and not used by the command. ButtonOK_Click does not
+                // store it, so the main window keeps its current name.
                 TextBoxComputer.Text = "";
                 TextBoxComputer.IsEnabled = false;
             }
@@ -65,10 +65,18 @@ namespace PC_Check_Admin
                 MessageBox.Show(myMainWindow.gls("Bitte Computernamen eingeben."));
                 return;
             }
-            // The text is stored untrimmed, even though the check above trims it. These values are
-            // only set when the dialog closes with OK.
-            myMainWindow.AktuellerPC = TextBoxComputer.Text;
-            myMainWindow.AktuellerUser = TextBoxUser.Text;
+            // The trimmed text of an enabled box is stored, and the callers read the trimmed box.
+            // These values are only set when the dialog closes with OK.
+            TextBoxComputer.Text = TextBoxComputer.Text.Trim();
+            TextBoxUser.Text = TextBoxUser.Text.Trim();
+            if (TextBoxComputer.IsEnabled == true)
+            {
+                myMainWindow.AktuellerPC = TextBoxComputer.Text;
+            }
+            if (TextBoxUser.IsEnabled == true)
+            {
+                myMainWindow.AktuellerUser = TextBoxUser.Text;
+            }
             DialogResult = true;
             return;
         }
@@ -101,10 +109,10 @@ namespace PC_Check_Admin
             MyUserSearchDlgBox.TextBoxNoDomain.Text = myMainWindow.gls("Möglicherweise sind Sie nicht mit einer Domäne verbunden.");
             MyUserSearchDlgBox.ButtonCancel.Content = myMainWindow.gls("Abbrechen");
             MyUserSearchDlgBox.ShowDialog();
-            if (MyUserSearchDlgBox.DialogResult == true)
+            if (MyUserSearchDlgBox.DialogResult == true && MyUserSearchDlgBox.TextBoxResult.Text != "")
             {
-                // The user name is replaced only when a user was confirmed in the search dialog.
-                // Cancelling keeps the current entry.
+                // The user name is replaced only when a user was chosen in the search dialog.
+                // Cancelling, or OK without a chosen row, keeps the current entry.
                 TextBoxUser.Text = MyUserSearchDlgBox.TextBoxResult.Text;
             }
             return;

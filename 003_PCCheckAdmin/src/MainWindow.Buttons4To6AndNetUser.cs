@@ -357,13 +357,18 @@ namespace PC_Check_Admin
         }
 
         /// <summary>
-        /// Returns true (disable) unless the command contains %computername%,
+        /// Returns true (disable) unless the command contains %computername%, &lt;wakeonlan&gt;,
         /// &lt;showdevicetool&gt; or &lt;requestcheck&gt;, matched case-insensitively.
         /// </summary>
         private bool DisableComputerTextBox(string MyText)
         {
             bool mydisable = true;
             if (MyText.ToLower().Contains("%computername%") == true)
+            {
+                mydisable = false;
+            }
+
+            if (MyText.ToLower().Contains("<wakeonlan>") == true)
             {
                 mydisable = false;
             }
@@ -822,11 +827,17 @@ namespace PC_Check_Admin
 
         private void RunNetUserCommand()
         {
-            // The flag starts true and is cleared only on the not-found paths. Other exceptions
-            // only show a message and leave it true. The expired state is reset so a previous
-            // user's value does not carry over.
+            // The flag starts true and is cleared on the not-found paths and in the catch. The
+            // per-user values are reset to "not read" so a previous user's values do not carry
+            // over.
             gl_NetUserCommandResult = true;
             gl_AccountExpiredState = false;
+            gl_AccountPasswordExpiredState = false;
+            gl_AccountActive = true;
+            gl_UserFullName = "";
+            gl_AccountPasswordExpiredDateColor = "";
+            gl_AccountExpiredDateColor = "";
+            gl_AccountChangeableColor = "";
             try
             {
                 string cmdResult = string.Empty;
@@ -1014,6 +1025,7 @@ namespace PC_Check_Admin
             catch (Exception ex)
             {
                 msg(ex.Message);
+                gl_NetUserCommandResult = false;
             }
 
         }

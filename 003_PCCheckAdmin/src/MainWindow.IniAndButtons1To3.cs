@@ -401,11 +401,12 @@ namespace PC_Check_Admin
             dlgLauncherDlgBox.Title = gls("Check anfordern");
             dlgLauncherDlgBox.ButtonOK.Content = gls("Schließen");
 
-            // These two values must be set before ShowDialog, because the modal dialog blocks this
-            // method until it is closed. Anything polling them needs to see them while the dialog
-            // is up.
+            // These three values must be set before ShowDialog, because the modal dialog blocks
+            // this method until it is closed. Anything polling them needs to see them while the
+            // dialog is up. A close countdown left over from an earlier request is cleared.
             gl_RequestCheckIsRunning = true;
             gl_CheckRequestCounter = 20;
+            gl_CheckRunningCounter = 0;
 
             // Dialogbox anzeigen und auf Eingaben warten
             dlgLauncherDlgBox.ShowDialog();

@@ -698,6 +698,7 @@ namespace PC_Check_Admin
         private bool WildcardCompare(string MyWildcardString, string MyFullString)
         {
             bool ReturnValue = false;
+            MyWildcardString = MyWildcardString.Trim();
             // This test must come before the "*...*" branch. For a one-character "*", Substring(1,
             // Length - 2) would throw.
             if (MyWildcardString.Trim() == "*")
@@ -706,8 +707,7 @@ namespace PC_Check_Admin
                 return true;
             // The only supported forms are a lone "*", an exact match, "*x*" (contains), "*x"
             // (ends with) and "x*" (starts with). Matching ignores case and outer spaces. A "*" in
-            // the middle is compared literally. The star tests run on the untrimmed pattern, so "
-            // *x" is not read as a wildcard.
+            // the middle is compared literally.
             if ((MyWildcardString.StartsWith("*")) && (MyWildcardString.EndsWith("*")))
             {
                 MyWildcardString = MyWildcardString.Substring(1, MyWildcardString.Length - 2);
@@ -821,7 +821,7 @@ namespace PC_Check_Admin
                     IpSubnet = NextString.Substring(0, i).Trim();
                 }
                 int j = NextString.IndexOf("|");
-                if (j > -1)
+                if (j > i)
                 {
                     IpMask = NextString.Substring(i + 1, j - i - 1).Trim();
                     IpLocation = NextString.Substring(j + 1);

@@ -464,8 +464,8 @@ namespace PC_Check_Admin
 
         private void ReturnSelectedObjects()
         {
-            // With no selection nothing is written and TextBoxResult keeps its text, yet the
-            // callers still close with DialogResult true.
+            // With no selection nothing is written and TextBoxResult stays empty, so the caller
+            // ignores the result even though the dialog closes with DialogResult true.
             int SelectedItemsCount = this.ListViewBenutzerSuche.SelectedItems.Count;
             if (SelectedItemsCount == 0)
                 return;
