@@ -1584,9 +1584,7 @@ namespace PcCheckDesigner
                 TextBoxWarning.Text = myMainWindow.MyChecks[nr].WarningValue.ToString();
                 TextBoxError.Text = myMainWindow.MyChecks[nr].ErrorValue.ToString();
                 TextBoxExplainHeadline.Text = myMainWindow.MyChecks[nr].ExplainHeadline;
-                // ExplainText is dereferenced here. If it or any earlier read throws, the empty
-                // catch leaves this and all later fields at their XAML or constructor values.
-                TextBoxExplainText.Text = myMainWindow.MyChecks[nr].ExplainText.Replace("[newline]", Environment.NewLine);
+                if (myMainWindow.MyChecks[nr].ExplainText != null) TextBoxExplainText.Text = myMainWindow.MyChecks[nr].ExplainText.Replace("[newline]", Environment.NewLine);
                 TextBoxDrives.Text = myMainWindow.MyChecks[nr].Drives;
                 TextBoxDevices.Text = myMainWindow.MyChecks[nr].Devices;
                 TextBoxHost.Text = myMainWindow.MyChecks[nr].Host;

@@ -67,6 +67,17 @@ namespace PcCheckDesigner
 
 				MyChecks[z].Filename = null;
 				MyChecks[z].Foldername = null;
+				MyChecks[z].FileContent = null;
+				MyChecks[z].Reverse = false;
+				MyChecks[z].EventlogType = null;
+				MyChecks[z].EventlogSeverity = null;
+				MyChecks[z].EventlogIds = null;
+				MyChecks[z].EventlogTimerange = null;
+				MyChecks[z].Command = null;
+				MyChecks[z].ExpectedText = null;
+				MyChecks[z].AlternateOkText = null;
+				MyChecks[z].AlternateErrorText = null;
+				MyChecks[z].ShowUniversalWindow = false;
 
 				MyChecks[z].AlwaysShowExplainButton = false;
 				MyChecks[z].LargeWindow = false;
@@ -113,6 +124,17 @@ namespace PcCheckDesigner
 			MyChecks[z].RegistryExpected = null;
 			MyChecks[z].Filename = null;
 			MyChecks[z].Foldername = null;
+			MyChecks[z].FileContent = null;
+			MyChecks[z].Reverse = false;
+			MyChecks[z].EventlogType = null;
+			MyChecks[z].EventlogSeverity = null;
+			MyChecks[z].EventlogIds = null;
+			MyChecks[z].EventlogTimerange = null;
+			MyChecks[z].Command = null;
+			MyChecks[z].ExpectedText = null;
+			MyChecks[z].AlternateOkText = null;
+			MyChecks[z].AlternateErrorText = null;
+			MyChecks[z].ShowUniversalWindow = false;
 			MyChecks[z].AlwaysShowExplainButton = false;
 			MyChecks[z].LargeWindow = false;
 		}

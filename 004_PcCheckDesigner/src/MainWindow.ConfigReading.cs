@@ -228,8 +228,6 @@ namespace PcCheckDesigner
         private void ListViewPC_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
 
-            MyChecksLoeschen();
-
             ImageMarkerLeft.Visibility = Visibility.Hidden;
             ImageMarkerRight.Visibility = Visibility.Hidden;
             TextBoxConfig.Focus();
@@ -244,6 +242,7 @@ namespace PcCheckDesigner
                 SaveConfig();
             }
 
+            MyChecksLoeschen();
 
 
 
@@ -275,6 +274,8 @@ namespace PcCheckDesigner
                 // restored.
                 return;
             }
+            ImageRenameFile.Visibility = Visibility.Visible;
+            ImageDeleteFile.Visibility = Visibility.Visible;
 
             // erst den Datensatz markieren
             foreach (PcData i in ListViewPC.SelectedItems)
@@ -304,8 +305,8 @@ namespace PcCheckDesigner
 
             MyChecks[1].Type = "";
             // Only slots 1 to 24 are cleared here, and slot 0 is reset further down. Only the Type
-            // of each slot is cleared, so its other fields keep their old values until the file
-            // sets them again.
+            // of each slot is set to "" here; MyChecksLoeschen above has already reset its other
+            // fields.
             MyChecks[2].Type = "";
             MyChecks[3].Type = "";
             MyChecks[4].Type = "";
@@ -371,6 +372,17 @@ namespace PcCheckDesigner
             // If the file has no mode line, "replace" is kept, because GetLineWithEqual is handed
             // the current value as its default.
             this.gl_Mode = "replace"; // important default value
+            gl_UserButton1Text = "";
+            gl_UserButton1Program = "";
+            gl_UserButton2Text = "";
+            gl_UserButton2Program = "";
+            gl_UserButton3Text = "";
+            gl_UserButton3Program = "";
+            gl_UserButton4Text = "";
+            gl_UserButton4Program = "";
+            gl_UserButton5Text = "";
+            gl_UserButton5Program = "";
+            gl_ExplainButtonsText = "";
             string AlwaysShowButton = "";
             string LargeWindow = "";
             string ShowUniversalWindow = "";
@@ -767,6 +779,8 @@ namespace PcCheckDesigner
             DisplayDescriptions();
 
             ScrollViewerConfig.ScrollToTop();
+            // Loading sets CheckBoxSpeedtest from code, which is not an edit.
+            gl_ChangesHaveBeenMade = false;
         }
 
     }

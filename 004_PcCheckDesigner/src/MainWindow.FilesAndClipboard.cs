@@ -518,6 +518,7 @@ namespace PcCheckDesigner
                 {
                     ListViewPC.SelectedIndex = 0;
                 }
+                gl_FileIsBeeingDeleted = false;
                 gl_TimerCounter100++;
             }
 
@@ -559,7 +560,14 @@ namespace PcCheckDesigner
                     try
                     {
                         // An empty Active value means the file is stored as .icfg; the extension
-                        // is kept, so renaming never changes the active state.
+                        // is kept, so renaming never changes the active state. File.Move refuses a
+                        // name taken in the same state, and this refuses one taken in the other.
+                        if ((active == "" && File.Exists(gl_ConfigShare + @"\" + dlg.TextBoxName.Text + ".cfg")) ||
+                            (active != "" && File.Exists(gl_ConfigShare + @"\" + dlg.TextBoxName.Text + ".icfg")))
+                        {
+                            msg(gls("Eine Konfigurationsdatei mit diesem Namen ist bereits vorhanden. Bitte wählen Sie einen anderen Namen."));
+                            return;
+                        }
                         if (active == "")
                         {
                             File.Move(gl_ConfigShare + @"\" + configname + ".icfg", gl_ConfigShare + @"\" + dlg.TextBoxName.Text + ".icfg");
@@ -961,7 +969,8 @@ namespace PcCheckDesigner
         private void CheckBoxSpeedtest_Checked(object sender, RoutedEventArgs e)
         {
             // The speedtest button is disabled while its checkbox is ticked and enabled again when
-            // it is cleared; either way the file counts as changed.
+            // it is cleared; either way the file counts as changed, except while a file is loaded,
+            // as ListViewPC_SelectionChanged clears the flag at its end.
             ButtonCheckNetworkSpeedtest.IsEnabled = false;
             gl_ChangesHaveBeenMade = true;
         }

@@ -18,7 +18,8 @@ namespace PcCheckDesigner
         public bool SaveConfig()
         {
             if (gl_NoWriteAccess) return false;
-            // A pending delete suppresses exactly one save, because the flag is cleared here.
+            // A pending delete suppresses one save while DeleteCfgFile selects the next file. The
+            // flag is cleared here, or by DeleteCfgFile itself when no save ran.
             if (gl_FileIsBeeingDeleted)
             {
                 // Do nothing, file gets deleted.

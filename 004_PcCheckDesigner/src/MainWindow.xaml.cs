@@ -489,7 +489,8 @@ namespace PcCheckDesigner
 
          // Runs once, on the sixth 200 ms tick (about one second after start), so that the list
          // filled by Einlesen and sorted by the view is in place before the first item is
-         // selected. With an empty list the editor switches to the "no data" state instead.
+         // selected. With an empty list the editor switches to the "no data" state instead;
+         // ListViewPC_SelectionChanged shows rename and delete again once a file is selected.
          if (gl_TimerCounter100 == 5)
          {
             if (ListViewPC.Items.Count > 0)

@@ -31,7 +31,7 @@ namespace PcCheckDesigner
         {
             if (e.Key == Key.Escape)
 			{
-                myMainWindow.gl_ShowPreMarker = false;
+                myMainWindow.gl_ShowPreMarker = true;
                 DialogResult = false;
             }
         }
@@ -61,8 +61,6 @@ namespace PcCheckDesigner
 
         private void ButtonCancel_Click(object sender, RoutedEventArgs e)
         {
-            // Cancel sets the marker to true, while Escape sets it to false, so the two ways of
-            // closing leave the main window in different states.
             myMainWindow.gl_ShowPreMarker = true;
             DialogResult = false;
         }

@@ -87,8 +87,9 @@ namespace PcCheckDesigner
                 // returned.
                 myReturn = ((UniversalData)(myObj)).Feld1;
             }
-            // The caller reads the result from this hidden text box after ShowDialog. An empty
-            // selection gives "".
+            // The caller reads the result from this hidden text box after ShowDialog. With no
+            // selection the dialog stays open.
+            if (ListViewUni.SelectedItems.Count == 0) return;
             TextBoxResult.Text = myReturn;
             DialogResult = true;
         }
