@@ -144,9 +144,9 @@ namespace PC_Check
 			string MyProgramArgs = "";
 			if (MyProgram.Trim().Length < 1) return;
             string ProgramStart = MyProgram;
-            // Only the first link checks for a predefined action such as "<showuserinfo>" before
-            // anything is started as a process; links 2 and 3 always go to Process.Start. The
-            // comparison is case-insensitive and needs the whole string to match.
+            // Each link checks for a predefined action such as "<showuserinfo>" before anything
+            // is started as a process. The comparison is case-insensitive and needs the whole
+            // string to match.
             if (RunPredefinedActions(ProgramStart)) return;
 			// The stored program was already replaced with the check number in the constructor.
 			// This second pass uses check 0, so any placeholder still left resolves against check
@@ -175,6 +175,7 @@ namespace PC_Check
 			string MyProgramArgs = "";
 			if (MyProgram.Trim().Length < 1) return;
             string ProgramStart = MyProgram;
+            if (RunPredefinedActions(ProgramStart)) return;
 			MyProgram = myMainWindow.ReplaceVariables(MyProgram, 0);
 			ProgramStart = myMainWindow.GetProgramPart(MyProgram);
 			MyProgramArgs = MyProgram.Replace(ProgramStart, "");
@@ -195,6 +196,7 @@ namespace PC_Check
 			string MyProgramArgs = "";
 			if (MyProgram.Trim().Length < 1) return;
             string ProgramStart = MyProgram;
+            if (RunPredefinedActions(ProgramStart)) return;
 			MyProgram = myMainWindow.ReplaceVariables(MyProgram, 0);
 			ProgramStart = myMainWindow.GetProgramPart(MyProgram);
 			MyProgramArgs = MyProgram.Replace(ProgramStart, "");

@@ -27,6 +27,8 @@ namespace PC_Check
         // the result file of this run goes to the ResultShare
         bool gl_UploadThisRun = false;
         DateTime gl_SpeedtestLastRun = DateTime.MinValue;
+        // a repeat (button or F5) asked for during the speed test; SpeedtestFinished starts it
+        bool gl_RepeatAfterSpeedtest = false;
         bool gl_EngineBusy = false;
 
         #region engine
@@ -34,7 +36,8 @@ namespace PC_Check
         /// The 250 ms engine. Order of work: the repeat cycle (RepeatChecks_Part2, then Part3),
         /// a pending tcpport check, the -w wait, then one check per tick from gl_RunCheckNumber 1
         /// to gl_CheckCount, then the end of the run. gl_RunCheckNumber 0 means idle; then the
-        /// continuous cycle (-t) counts the -p pause down and starts the next run.
+        /// continuous cycle (-t) counts the -p pause down, while no speed test copies, and starts
+        /// the next run.
         /// </summary>
         private void dispatcherTimer_Tick(object sender, EventArgs e)
         {
@@ -63,7 +66,7 @@ namespace PC_Check
 
                 if (gl_RunCheckNumber < 1)
                 {
-                    if (gl_continuous && !gl_ChecksAreCurrentlyRunning && gl_Count > 0)
+                    if (gl_continuous && !gl_ChecksAreCurrentlyRunning && !gl_SpeedtestIsCurrentlyRunning && gl_Count > 0)
                     {
                         gl_Count--;
                         if (gl_Count == 0) { RepeatChecks_Part1(); }
@@ -698,8 +701,9 @@ namespace PC_Check
         }
 
         /// <summary>
-        /// Shows the speeds, puts the networkspeed line into the result file and uploads it once
-        /// more if this run was uploaded; a share that is no UNC path was only a local test.
+        /// Shows the speeds, puts the networkspeed line into the result file if it still exists and
+        /// then uploads it once more if this run was uploaded; a share that is no UNC path was
+        /// only a local test. A repeat asked for meanwhile starts at the end.
         /// </summary>
         private void SpeedtestFinished(double MyDown, double MyUp, string MyRemote)
         {
@@ -723,7 +727,7 @@ namespace PC_Check
                 MyChecks[0].LabelResultText = "<down>" + MyDown.ToString() + gl_MbitText + "<up>" + MyUp.ToString() + gl_MbitText;
                 MyChecks[0].ResultDouble = MyDown;
                 AddSpeedtestToResultFile("networkspeed:|:" + MyChecks[0].LabelResultText + ":|:ok" + ReplaceVariables(GetAppendix(0), 0).Replace(Environment.NewLine, "[newline]"));
-                if (!gl_SupportFileAlreadyCopied && gl_UploadThisRun)
+                if (!gl_SupportFileAlreadyCopied && gl_UploadThisRun && File.Exists(gl_LocalSupportFile))
                 {
                     UploadResultFile();
                 }
@@ -737,13 +741,15 @@ namespace PC_Check
             }
             ShowImageSpeedtestRestartInactive();
             ImageRestartSpeedtest.Margin = new Thickness(ButtonSpeedtestWhat.Margin.Left - 57, ButtonSpeedtestWhat.Margin.Top - 2, 0, 0);
+            if (gl_RepeatAfterSpeedtest) { gl_RepeatAfterSpeedtest = false; RepeatChecks_Part1(); }
         }
 
         private void AddSpeedtestToResultFile(string MyLine)
         {
             try
             {
-                // an older networkspeed line of this run is replaced
+                // an older networkspeed line of this run is replaced; a result file deleted with
+                // the history is not made again
                 List<string> MyLines = new List<string>();
                 if (File.Exists(gl_LocalSupportFile))
                 {
@@ -751,9 +757,9 @@ namespace PC_Check
                     {
                         if (!line.StartsWith("networkspeed:|:")) { MyLines.Add(line); }
                     }
+                    MyLines.Add(MyLine);
+                    File.WriteAllLines(gl_LocalSupportFile, MyLines, Encoding.Default);
                 }
-                MyLines.Add(MyLine);
-                File.WriteAllLines(gl_LocalSupportFile, MyLines, Encoding.Default);
             }
             catch (Exception ex)
             {

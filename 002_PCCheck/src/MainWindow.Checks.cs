@@ -80,11 +80,12 @@ namespace PC_Check
         }
 
         /// <summary>
-        /// A path from the cfg: %variables% of PC-Check first, then those of the environment.
+        /// A path from the cfg, quotes allowed: %variables% of PC-Check first, then those of the
+        /// environment.
         /// </summary>
         private string CheckPath(string MyValue, int n)
         {
-            return Environment.ExpandEnvironmentVariables(CheckValue(MyValue, n));
+            return Environment.ExpandEnvironmentVariables(CheckValue(MyValue, n).Trim('"').Trim());
         }
 
         /// <summary>

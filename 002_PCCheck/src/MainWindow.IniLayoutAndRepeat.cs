@@ -236,7 +236,7 @@ namespace PC_Check
                         MyResultsShare = GetIniLine(line, "resultshare", MyResultsShare);
                         // gl_ConfigShare is the only key written straight to its field, so without
                         // a matching line it keeps its earlier value.
-                        this.gl_ConfigShare = GetIniLine(line, "configshare", this.gl_ConfigShare);
+                        this.gl_ConfigShare = GetIniLine(line, "configshare", this.gl_ConfigShare).Trim();
                         MySpeedtestShare = GetIniLine(line, "speedtestshare", MySpeedtestShare);
                         MySpeedtestPause = GetIniLine(line, "speedtestpause", MySpeedtestPause);
                         MyShowUploadOptions = GetIniLine(line, "showuploadoptions", MyShowUploadOptions);
@@ -256,8 +256,8 @@ namespace PC_Check
             // branch of gls. Without the key the built-in default stays.
             if (MyLanguage.Trim() != "" && MyLanguage.Trim().ToLower() != "default") { gl_Language = MyLanguage.Trim().ToLower(); }
 
-            gl_ResultShare = MyResultsShare;
-            gl_SpeedtestShare = MySpeedtestShare;
+            gl_ResultShare = MyResultsShare.Trim();
+            gl_SpeedtestShare = MySpeedtestShare.Trim();
             // The default pause is 60. It is replaced only if "speedtestpause" parses as an
             // integer; an empty or non-numeric value throws, and the catch keeps 60.
             gl_SpeedtestPause = 60;
@@ -388,10 +388,9 @@ namespace PC_Check
         /// </summary>
         public string GetProgramPart(string MyString)
         {
+            MyString = MyString.Trim();
             string MyResult = MyString;
 
-            // The check uses TrimStart, but the substring index below uses the untrimmed string.
-            // An unquoted value with leading spaces therefore yields an empty string.
             if (MyString.TrimStart().StartsWith("\""))
             { 
 
@@ -789,6 +788,7 @@ namespace PC_Check
         #region ButtonRepeat_Click
         private void ButtonRepeat_Click(object sender, RoutedEventArgs e)
         {
+            if (gl_SpeedtestIsCurrentlyRunning) { gl_RepeatAfterSpeedtest = true; return; }
             RepeatChecks_Part1();
         }
         #endregion
@@ -904,10 +904,10 @@ namespace PC_Check
             SetOsAndIp();
             if (gl_ForVideo) { SetLabelsForVideo(); }
 
-            // Config files are copied only when the share answers within the pathExists timeout.
-            // Otherwise the checks are built from the copies already present.
+            // As at the start, only when the share answers within the pathExists timeout: configs
+            // and Files are copied, cfgs no longer on it moved to Backup. Else the copies are used.
             if (pathExists(gl_ConfigShare))
-            { CopyConfigFiles(); }
+            { CopyConfigFiles(); CfgsBereinigen(); CopyFiles(); }
 
             CreateChecksFromConfigFiles();
 

@@ -193,7 +193,7 @@ namespace PC_Check
         {
             if (ButtonRepeat.IsVisible && ButtonRepeat.IsEnabled)
             {
-                RepeatChecks_Part1();
+                ButtonRepeat_Click(sender, e);
             }
         }
         #endregion

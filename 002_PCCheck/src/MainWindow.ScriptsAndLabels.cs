@@ -282,8 +282,8 @@ namespace PC_Check
         }
 
         /// <summary>
-        /// Clears every text field of the entry at index gl_CheckCount, which is the slot about to
-        /// be filled. Other entries are untouched.
+        /// Resets the entry at index gl_CheckCount, which is the slot about to be filled, to the
+        /// values of a new Check: empty texts, flags false, limits 0. Other entries are untouched.
         /// </summary>
         private void ClearCheckValues()
         {
@@ -328,8 +328,17 @@ namespace PC_Check
             MyChecks[gl_CheckCount].Devices = "";
 
             MyChecks[gl_CheckCount].WindowTitle = "";
+            MyChecks[gl_CheckCount].Wlans = "";
+            MyChecks[gl_CheckCount].Certificates = "";
 
             MyChecks[gl_CheckCount].ExplainButtonsText = "";
+
+            MyChecks[gl_CheckCount].Reverse = false;
+            MyChecks[gl_CheckCount].WarningValue = 0;
+            MyChecks[gl_CheckCount].ErrorValue = 0;
+            MyChecks[gl_CheckCount].AlwaysShowExplainButton = false;
+            MyChecks[gl_CheckCount].LargeWindow = false;
+            MyChecks[gl_CheckCount].ShowUniversalWindow = false;
         }
 
         /// <summary>

@@ -208,9 +208,9 @@ namespace PC_Check
 
                     if (IsCheckLineBegin(line))
                     {
-                        // When universal checks are disabled, a [check:universal] section takes no
+                        // When universal checks are disabled, a section of type universal takes no
                         // slot, and its lines are skipped until the next section.
-                        if (gl_UniversalChecksAreAllowed == false && line.ToLower().Trim() == "[check:universal]")
+                        if (gl_UniversalChecksAreAllowed == false && GetCheckTypeFromLine(line) == "universal")
                         {
                             if (gl_loglevel > 0)
                             {
@@ -258,8 +258,8 @@ namespace PC_Check
                     }
                     else
                     {
-                        // These two flags are reset on every line. Since only "true" sets a
-                        // property, a later line can never switch them back off.
+                        // These two flags are reset on every line. Only "true" sets a property;
+                        // ClearCheckValues set it to false at the section start.
                         MyExplainButtonAllways = "False";
                         MyExplainWindowLarge = "False";
 
@@ -363,7 +363,7 @@ namespace PC_Check
                             }
 
 
-                            // An empty or non-numeric threshold leaves the earlier value in place.
+                            // An empty or non-numeric threshold leaves the 0 of ClearCheckValues.
                             // Parsing uses the current culture, so "1.5" and "1,5" depend on the
                             // locale.
                             try
