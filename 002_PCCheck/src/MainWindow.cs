@@ -228,6 +228,7 @@ namespace PC_Check
                             MyChecks[gl_CheckCount].Type = GetCheckTypeFromLine(line);
                             ClearCheckValues();
                             myreverse = "";
+                            MyShowUniversalWindow = "";
                             MyWarning = "";
                             MyError = "";
 
@@ -313,9 +314,6 @@ namespace PC_Check
 
                             MyExplainButtonAllways = GetLine(line, "alwaysshowexplainbutton", MyExplainButtonAllways);
                             MyExplainWindowLarge = GetLine(line, "largewindow", MyExplainWindowLarge);
-                            // MyShowUniversalWindow is declared outside the loop and never reset
-                            // between checks. A "true" from one section carries over to the
-                            // following checks unless a section sets it to "false".
                             MyShowUniversalWindow = GetLine(line, "showuniversalwindow", MyShowUniversalWindow);
                             myreverse = GetLine(line, "reverse", myreverse);
 
@@ -838,8 +836,7 @@ namespace PC_Check
 
 
                 // Uses the first IPv4 gateway of an interface that is up and not loopback. If
-                // there is none, ip is null, the next line throws, and the local IP lookup below
-                // is skipped as well.
+                // there is none, the gateway stays empty and the local IP is used below.
                 var ip =
                     NetworkInterface.GetAllNetworkInterfaces()
                         .Where(n => n.OperationalStatus == OperationalStatus.Up)
@@ -848,7 +845,10 @@ namespace PC_Check
                         .Select(g => g?.Address)
                         .Where(a => a != null)
                         .FirstOrDefault(a => a.AddressFamily == AddressFamily.InterNetwork);
-                own_defaultgateway = ip.ToString();
+                if (ip != null)
+                {
+                    own_defaultgateway = ip.ToString();
+                }
 
                 // Connecting a UDP socket sends no packets; it only makes the OS choose a route,
                 // which exposes the local address that faces outward.
@@ -864,7 +864,7 @@ namespace PC_Check
             }
 
             own_gatewayoripaddress = own_defaultgateway;
-            if (own_defaultgateway == "0.0.0.0")
+            if (own_defaultgateway == "0.0.0.0" || own_defaultgateway == "")
             {
                 own_gatewayoripaddress = aipaddress;
             }

@@ -453,6 +453,7 @@ namespace PcCheckDesigner
                         gl_CheckCount = gl_CheckCount + 1;
                         MyChecks[gl_CheckCount].Type = GetCheckTypeFromLine(i);
                         Reverse = "";
+                        ShowUniversalWindow = "";
                         WarningValue = "";
                         ErrorValue = "";
                         // A networkspeedtest header sends the lines after it to slot 0 instead of
@@ -534,9 +535,6 @@ namespace PcCheckDesigner
 
                             ShowUniversalWindow = GetLine(i, "showuniversalwindow", ShowUniversalWindow);
 
-                            // ShowUniversalWindow is not reset between checks. A value read for one
-                            // check is applied again to every later check in the file, until that
-                            // key appears again.
                             Reverse = GetLine(i, "reverse", Reverse);
                             WarningValue = GetLine(i, "warning", WarningValue);
                             ErrorValue = GetLine(i, "error", ErrorValue);
